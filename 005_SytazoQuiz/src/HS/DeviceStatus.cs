@@ -1,0 +1,12 @@
+namespace Sytazo.Quiz.HS
+{
+    /// <summary>
+    /// Status reported by the collector device.
+    /// </summary>
+    public class DeviceStatus
+    {
+        public bool WhitelistStatus { get; set; }
+
+        public int AttStatus { get; set; }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+
+namespace Sytazo.Quiz
+{
+    /// <summary>
+    /// Round kinds; None means no round is running and answers are dropped.
+    /// </summary>
+    public enum QuizType
+    {
+        Single,
+        Multiple,
+        Judge,
+        Quick,
+        /// <summary>
+        /// Not routed by HSQuizProvider; answers during these rounds are ignored.
+        /// </summary>
+        Select,
+        Report,
+        SignIn,
+        Assessment,
+        TestPaper,
+        None
+    }
+}
