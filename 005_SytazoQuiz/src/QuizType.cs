@@ -19,6 +19,19 @@ namespace Sytazo.Quiz
         SignIn,
         Assessment,
         TestPaper,
-        None
+        None,
+        /// <summary>
+        /// The names the windows use for the board's mode numbers: the same rounds as Judge,
+        /// Quick, Select and Assessment.
+        /// </summary>
+        TrueOrFalse = Judge,
+        Qiang = Quick,
+        Random = Select,
+        SelfAssessment = Assessment,
+        MixRanReport = None + 1,
+        GroupSliceDefault,
+        Timer,
+        TKPAD,
+        QiBao
     }
 }

@@ -7,7 +7,7 @@ namespace Sytazo.Quiz.HS
     /// <summary>
     /// P/Invoke wrappers over HS_AnswersCollection.dll; most calls return 0 for success.
     /// </summary>
-    class AnswersCollection
+    partial class AnswersCollection
     {
         /// <summary>
         /// Must match the native stdcall signature; the delegate must be kept alive while
