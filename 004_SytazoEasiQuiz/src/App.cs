@@ -13,6 +13,7 @@ using Sytazo.Windows.Threading;
 using EasiNote.Resources;
 using Sytazo.EasiQuiz;
 using Sytazo.EasiNote.Utils;
+using Container = Sytazo.Composition.Container;
 
 #pragma warning disable
 
@@ -50,6 +51,8 @@ namespace Sytazo.EasiQuiz
 
         protected override void OnStartup(StartupEventArgs e)
         {
+            KillOtherInstances();
+
             GetApplicationStartArgs(e);
 
             // Must follow GetApplicationStartArgs, because the ports are read from what the parser
@@ -83,7 +86,7 @@ namespace Sytazo.EasiQuiz
                 // initialized. Only types marked with ModuleAttribute count.
                 typeManager
                     .OnTypeDetected<IModule>(module => module.Initialize(),
-                    t => t.IsDefined(typeof(ModuleAttribute)));
+                    t => t.IsDefined(typeof(ModuleAttribute), true));
 
                 typeManager.Detect(typeof(QuizModule).Assembly);
 

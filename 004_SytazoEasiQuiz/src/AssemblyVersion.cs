@@ -1,0 +1,4 @@
+using System.Reflection;
+
+[assembly: AssemblyVersion(__AssemblyInfo__.Version)]
+[assembly: AssemblyFileVersion(__AssemblyInfo__.Version)]

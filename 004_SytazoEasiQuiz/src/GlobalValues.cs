@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+
+namespace Sytazo.EasiQuiz
+{
+    /// <summary>
+    /// Values the start arguments give the whole program.
+    /// </summary>
+    internal static class GlobalValues
+    {
+        /// <summary>
+        /// The board's ports to connect to, in the order given.
+        /// </summary>
+        public static IList<int> Potrs { get; set; } = new List<int>();
+    }
+}

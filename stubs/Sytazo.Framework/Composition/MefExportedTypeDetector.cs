@@ -1,0 +1,79 @@
+// Stand-in for the vendor framework: builds a real MEF CompositionContainer over the assemblies
+// of the application's folder that are loaded.
+using System;
+using System.ComponentModel.Composition.Hosting;
+using System.Reflection;
+
+namespace Sytazo.Composition
+{
+    /// <summary>
+    /// Builds the MEF container of the application's exported types.
+    /// </summary>
+    public class MefExportedTypeDetector
+    {
+        /// <summary>
+        /// Builds a thread-safe container over an aggregate catalog with one catalog per assembly
+        /// that is loaded in the current AppDomain and lies in the application's base folder.
+        /// Assemblies loaded later are not included.
+        /// </summary>
+        public MefExportedTypeDetector()
+        {
+            var catalog = new AggregateCatalog();
+            string baseFolder = NormalizeFolder(AppDomain.CurrentDomain.BaseDirectory);
+            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                if (IsInFolder(assembly, baseFolder))
+                {
+                    // A type catalog over the loadable types tolerates assemblies whose
+                    // dependencies are partly missing.
+                    catalog.Catalogs.Add(new TypeCatalog(AssemblyTypes.GetLoadableTypes(assembly)));
+                }
+            }
+
+            CompositionContainer = new CompositionContainer(catalog, true);
+        }
+
+        /// <summary>
+        /// The MEF container.
+        /// </summary>
+        public CompositionContainer CompositionContainer { get; }
+
+        private static bool IsInFolder(Assembly assembly, string folder)
+        {
+            if (assembly.IsDynamic || folder == null)
+            {
+                return false;
+            }
+
+            try
+            {
+                string location = assembly.Location;
+                if (string.IsNullOrEmpty(location))
+                {
+                    return false;
+                }
+
+                string assemblyFolder = NormalizeFolder(System.IO.Path.GetDirectoryName(location));
+                StringComparison comparison = System.IO.Path.DirectorySeparatorChar == '\\'
+                    ? StringComparison.OrdinalIgnoreCase
+                    : StringComparison.Ordinal;
+                return string.Equals(assemblyFolder, folder, comparison);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        private static string NormalizeFolder(string folder)
+        {
+            if (string.IsNullOrEmpty(folder))
+            {
+                return null;
+            }
+
+            return System.IO.Path.GetFullPath(folder)
+                .TrimEnd(System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar);
+        }
+    }
+}
