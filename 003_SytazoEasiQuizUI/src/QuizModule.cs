@@ -9,12 +9,12 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Threading;
 using Sytazo.EasiQuiz.Business;
-using Sytazo.EasiQuiz.ClassManager;
 using Sytazo.EasiQuiz.UI.Manager;
 using Sytazo.EasiQuiz.UI.Models_;
 
 namespace Sytazo.EasiQuiz.UI
 {
+    [Module]
     public class QuizModule : IModule
     {
         private DispatcherTimer _timer;

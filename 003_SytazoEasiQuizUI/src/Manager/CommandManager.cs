@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
-using Sytazo.EasiQuiz.API.Utils;
 using Sytazo.EasiQuiz.UI.Models_;
 using Sytazo.Quiz;
 using Log = Sytazo.IO.Log;
