@@ -1,7 +1,7 @@
 // Stand-in for the vendor framework's USB enumeration and hot-plug notification: the devices
-// present are the lines of UsbDevices.txt beside the program (one device path a line, e.g.
-// USB\VID_5857&PID_E010\1); editing that file while the program runs plugs and unplugs them, and
-// tests call UsbKeyer.Plug/Unplug.
+// present at start are the lines of UsbDevices.txt beside the program (one device path a line,
+// e.g. USB\VID_5857&PID_E010\1); editing that file while the program runs plugs and unplugs them.
+// Tests call UsbKeyer.SetPresent (present, no notification) and UsbKeyer.Plug/Unplug.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -82,6 +82,23 @@ namespace Sytazo.EasiNote.Utils
         public static void Unplug(string devicePath)
         {
             Change(devicePath, false);
+        }
+
+        /// <summary>
+        /// A device is there (or not) without a plug event, as one present before the program
+        /// started.
+        /// </summary>
+        public static void SetPresent(string devicePath, bool present)
+        {
+            lock (Sync)
+            {
+                EnsureLoaded();
+                _devices.Remove(devicePath);
+                if (present)
+                {
+                    _devices.Add(devicePath);
+                }
+            }
         }
 
         internal static IList<string> PresentDevices()
