@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using Sytazo.Composition;
+using Container = Sytazo.Composition.Container;
 using Sytazo.EasiNote.Utils;
 using Sytazo.Quiz;
 using Sytazo.EasiQuiz.Api.Quiz;

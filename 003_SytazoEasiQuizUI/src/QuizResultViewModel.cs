@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Media;
 using Sytazo.Composition;
+using Container = Sytazo.Composition.Container;
 using Sytazo.Linq;
 using Sytazo.Quiz;
 using EasiQuiz.Protocol.Messages;
