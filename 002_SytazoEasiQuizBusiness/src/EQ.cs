@@ -9,6 +9,14 @@ namespace Sytazo.EasiQuiz
     /// </summary>
     public static class EQ
     {
+        private static readonly Lazy<Business.IInfoCollection> _collection =
+            new Lazy<Business.IInfoCollection>(() => new Business.InfoCollection());
+
+        /// <summary>
+        /// The program's usage events and errors; created on first use.
+        /// </summary>
+        public static Business.IInfoCollection Collection => _collection.Value;
+
         /// <summary>
         /// Folders of the program; the writable ones are created on first use.
         /// </summary>

@@ -8,7 +8,7 @@ using System.Windows;
 using Sytazo.IO;
 using Sytazo.Net;
 using Sytazo.Net.WebServices.Myou;
-using Sytazo.WebService.Feedback;
+using Sytazo.Net.WebServices.Feedback;
 using Sytazo.Windows.Threading;
 using Myou;
 using Myou.Utils;

@@ -1,6 +1,8 @@
 // Stand-in for the vendor framework: runs work later on the UI dispatcher, at once (queued) or
 // after a delay.
 using System;
+using System.IO;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Threading;
 
@@ -55,7 +57,21 @@ namespace Sytazo.Windows.Threading
 
         private static Dispatcher GetDispatcher()
         {
-            return Application.Current?.Dispatcher ?? Dispatcher.CurrentDispatcher;
+            try
+            {
+                return GetApplicationDispatcher() ?? Dispatcher.CurrentDispatcher;
+            }
+            catch (FileNotFoundException)
+            {
+                // No WPF application library (Mono, which runs the tests, has none).
+                return Dispatcher.CurrentDispatcher;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static Dispatcher GetApplicationDispatcher()
+        {
+            return Application.Current?.Dispatcher;
         }
     }
 }
