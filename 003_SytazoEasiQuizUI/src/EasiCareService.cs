@@ -37,7 +37,7 @@ namespace Sytazo.EasiQuiz.UI
 
         public EasiCareService() : base(new WebServiceSettings {ApiMonitorSetting = new ApiMonitorSettings()})
         {
-            Host = "http://collector.example/easicare/collector/";
+            Host = WebServiceHosts.EasiCare ?? "http://collector.example/easicare/collector/";
             
             AddRequestFilter(new BasicHttpRequestFilter(request =>
             {

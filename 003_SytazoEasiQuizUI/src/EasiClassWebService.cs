@@ -15,7 +15,7 @@ namespace Sytazo.EasiQuiz.UI
 
         public EasiClassWebService() 
         {
-            Host = EasiClassHost;
+            Host = WebServiceHosts.EasiClass ?? EasiClassHost;
             // The token is read from UserInfo on each request, so it reflects the login at the
             // time of sending.
             AddRequestFilter(new BasicHttpRequestFilter(request =>
