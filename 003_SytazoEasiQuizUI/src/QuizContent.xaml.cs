@@ -100,6 +100,7 @@ namespace Sytazo.EasiQuiz.UI
 
         private void PopQuizButton_OnClick(object sender, RoutedEventArgs e)
         {
+            PopQuizController.Enter();
         }
     }
 }
