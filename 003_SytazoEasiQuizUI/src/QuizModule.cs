@@ -34,7 +34,11 @@ namespace Sytazo.EasiQuiz.UI
             var localQuizReporter = new LoaclQuizReporter();
             Container.Current.Set<ILocalQuizReporter>(localQuizReporter);
             // 平台聚合
-            Container.Current.Set<Business.IQuizReporter>(new EasiNoteQuizReporter(localQuizReporter));
+            // 班级记录服务
+            var easiCareQuizReporter = new EasiCareQuizReporter();
+            Container.Current.Set<IEasiCareQuizReporter>(easiCareQuizReporter);
+            Container.Current.Set<Business.IQuizReporter>(new EasiNoteQuizReporter(localQuizReporter, easiCareQuizReporter));
+            Container.Current.Set<global::Sytazo.Quiz.IQuizManager>(new global::Sytazo.Quiz.QuizManagerBase());
             Container.Current.Set<IEasiClassReporter>(new EasiClassReporter());
             Container.Current.Set(new UserInfo());
             Container.Current.Set(new CommandManager());
