@@ -15,6 +15,7 @@ using Sytazo.Windows.Localization;
 using EasiQuiz.Protocol.Messages;
 using Sytazo.EasiQuiz.UI.EventReport_;
 using Sytazo.EasiQuiz.UI.Manager;
+using Container = Sytazo.Composition.Container;
 
 
 namespace Sytazo.EasiQuiz.UI

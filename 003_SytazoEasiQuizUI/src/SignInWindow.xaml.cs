@@ -83,7 +83,7 @@ namespace Sytazo.EasiQuiz.UI
             SignController.SetCloseState();
             QuizServiceManager.StopMode(QuizType.SignIn);
             Sytazo.Composition.Container.Current.Get<ILocalQuizReporter>().ReportSignIn(_reportItem);
-            Sytazo.Composition.Container.Current.Get<EventAggregator>().Publish(UIMessage.QuizReported);
+            Sytazo.Composition.Container.Current.Get<Sytazo.EventAggregator.EventAggregator>().Publish(UIMessage.QuizReported);
         }
     }
 }
