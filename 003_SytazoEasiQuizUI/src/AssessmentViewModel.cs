@@ -312,7 +312,7 @@ namespace Sytazo.EasiQuiz.UI
             // The report carries the current answer mapping.
             ReportItem.UserAnswerMapping = UserAnswerMapping;
             Composition.Container.Current.Get<IQuizReporter>().ReportAssessmentAsync(ReportItem);
-            Composition.Container.Current.Get<EventAggregator>().Publish(UIMessage.QuizReported);
+            Composition.Container.Current.Get<Sytazo.EventAggregator.EventAggregator>().Publish(UIMessage.QuizReported);
         }
     }
 }

@@ -55,12 +55,14 @@ namespace Sytazo.EasiQuiz.UI
         {
             AssessmentGrid.Visibility = Visibility.Collapsed;
             ScoreDistributionButton.Visibility = Visibility.Collapsed;
+            TheBackButton.Visibility = Visibility.Visible;
         }
 
         public void BackButton_OnClick(object sender, RoutedEventArgs e)
         {
             AssessmentGrid.Visibility = Visibility.Visible;
             TheBackButton.Visibility = Visibility.Collapsed;
+            ScoreDistributionButton.Visibility = Visibility.Visible;
         }
 
         public void ChoiceMemberButton_OnClick(object sender, RoutedEventArgs e)

@@ -44,7 +44,7 @@ namespace Sytazo.EasiQuiz.UI
             }
             // Finds the client whose Id matches the event sender by comparing both as strings,
             // passes only its name, then closes even when no client matches.
-            Sytazo.Composition.Container.Current.Get<EventAggregator>().Subscribe(AssessController.AssessmentClient, (s, e) =>
+            Sytazo.Composition.Container.Current.Get<Sytazo.EventAggregator.EventAggregator>().Subscribe(AssessController.AssessmentClient, (s, e) =>
             {
                 foreach (var user in Sytazo.Composition.Container.Current.Get<IQuizServiceManager>().Clients)
                 {
@@ -61,7 +61,7 @@ namespace Sytazo.EasiQuiz.UI
 
                 Close();
             });
-            Sytazo.Composition.Container.Current.Get<EventAggregator>().Subscribe(AssessController.AssessmentClose, (s, e) =>
+            Sytazo.Composition.Container.Current.Get<Sytazo.EventAggregator.EventAggregator>().Subscribe(AssessController.AssessmentClose, (s, e) =>
             {
                 Close();
             });
