@@ -1,11 +1,14 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition.Hosting;
+using System.IO;
 using System.Linq;
 using Moq;
 using Sytazo.Composition;
 using Sytazo.EasiQuiz.UI;
 using Sytazo.EasiQuiz.UI.Quiz;
 using Sytazo.Quiz;
+using Sytazo.Windows.Localization;
 using Xunit;
 
 namespace EasiQuiz.Tests
@@ -58,6 +61,85 @@ namespace EasiQuiz.Tests
             Assert.Equal(1, viewModel.SignedNumber);
             Assert.Equal(3, viewModel.TotalNumber);
             Assert.Equal(new[] { 0, 0, 1 }, viewModel.Items.Select(i => i.State));
+        }
+    }
+
+    /// <summary>
+    /// The class report window's view model over the session's reporter.
+    /// </summary>
+    [Collection("Program state")]
+    public class ClassReportWindowTests : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "ClassReportWindowTests" + Guid.NewGuid().ToString("N"));
+        private readonly Mock<ILocalQuizReporter> _reporter = new Mock<ILocalQuizReporter>();
+
+        public ClassReportWindowTests()
+        {
+            Container.Current = new MefContainerAdapter(new CompositionContainer());
+            Container.Current.Set(_reporter.Object);
+            Directory.CreateDirectory(_folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_folder, true);
+        }
+
+        [Fact]
+        public void TheGeneratedReportAndItsQrCodeReachTheWindow()
+        {
+            var viewModel = new ReportViewModel();
+            _reporter.Setup(r => r.GenerateReport()).Callback(() =>
+            {
+                _reporter.Raise(r => r.OnGenerateReport += null, "report.html");
+                _reporter.Raise(r => r.OnGenerateQrCode += null, "file:///qr.png");
+            });
+
+            viewModel.GenerateReport();
+
+            Assert.True(viewModel.IsSaveToLocalEnabled);
+            Assert.True(viewModel.IsGenerateQrCodeCompleted);
+            Assert.False(viewModel.IsFailed);
+            Assert.Equal("file:///qr.png", viewModel.QrCodeUrl);
+            Assert.Equal(Lang.Get("Lang.Quizs.QRCode.GeneratedSuccessfully"), viewModel.ReportMessage);
+        }
+
+        [Fact]
+        public void AFailedQrCodeAsksForARetryAndKeepsTheLastCode()
+        {
+            var viewModel = new ReportViewModel();
+
+            _reporter.Raise(r => r.OnGenerateQrCode += null, "file:///qr.png");
+            _reporter.Raise(r => r.OnGenerateQrCode += null, "");
+
+            Assert.True(viewModel.IsFailed);
+            Assert.Equal("file:///qr.png", viewModel.QrCodeUrl);
+            Assert.Equal(Lang.Get("Lang.Quizs.QRCode.GeneratedFailed"), viewModel.ReportMessage);
+        }
+
+        [Fact]
+        public void SavingCopiesTheGeneratedReportIntoTheChosenFolder()
+        {
+            var viewModel = new ReportViewModel();
+            var target = Path.Combine(_folder, "saved");
+            var saved = Path.Combine(target, Lang.Get("Lang.Quizs.ReportSaveName") + ".html");
+            var report = Path.Combine(_folder, "report.html");
+            File.WriteAllText(report, "<html>Ann</html>");
+
+            viewModel.SaveToLocal(target);
+            Assert.False(File.Exists(saved));
+
+            _reporter.Raise(r => r.OnGenerateReport += null, report);
+            try
+            {
+                viewModel.SaveToLocal(target);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                // Explorer, which shows the saved file, is not on this machine.
+            }
+
+            Assert.Equal("<html>Ann</html>", File.ReadAllText(saved));
         }
     }
 }

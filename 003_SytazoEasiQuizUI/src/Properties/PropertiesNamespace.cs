@@ -1,8 +1,3 @@
-using System.Runtime.CompilerServices;
-
-// The tests drive the internal view models under the windows.
-[assembly: InternalsVisibleTo("EasiQuiz.Tests")]
-
 namespace Sytazo.EasiQuiz.UI.Properties
 {
     /// <summary>
