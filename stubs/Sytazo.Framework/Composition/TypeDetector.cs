@@ -84,7 +84,7 @@ namespace Sytazo.Composition
             {
                 foreach (Registration registration in registrations)
                 {
-                    if (!registration.Target.IsAssignableFrom(type))
+                    if (!IsAssignable(registration.Target, type))
                     {
                         continue;
                     }
@@ -96,6 +96,22 @@ namespace Sytazo.Composition
 
                     registration.Handler(Create(type));
                 }
+            }
+        }
+
+        /// <summary>
+        /// A type whose fields or base cannot be loaded here (its assembly is missing) is no
+        /// candidate.
+        /// </summary>
+        private static bool IsAssignable(Type target, Type type)
+        {
+            try
+            {
+                return target.IsAssignableFrom(type);
+            }
+            catch (TypeLoadException)
+            {
+                return false;
             }
         }
 

@@ -1,6 +1,6 @@
 // Stand-in for the vendor framework's USB enumeration and hot-plug notification: the devices
 // present at start are the lines of UsbDevices.txt beside the program (one device path a line,
-// e.g. USB\VID_5857&PID_E010\1); editing that file while the program runs plugs and unplugs them.
+// e.g. \\?\usb#vid_5857&pid_e010#1#{a5dcbf10-6530-11d2-901f-00c04fb951ed}); editing that file while the program runs plugs and unplugs them.
 // Tests call UsbKeyer.SetPresent (present, no notification) and UsbKeyer.Plug/Unplug.
 using System;
 using System.Collections.Generic;

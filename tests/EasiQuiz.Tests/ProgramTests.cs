@@ -1,0 +1,270 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Board;
+using EasiQuiz.Protocol.Messages;
+using Newtonsoft.Json.Linq;
+using Sytazo.Composition;
+using Sytazo.EasiNote.Utils;
+using Sytazo.EasiQuiz.UI;
+using Sytazo.EasiQuiz.UI.Manager;
+using Sytazo.EasiQuiz.UI.Models_;
+using Sytazo.Quiz;
+using Sytazo.Quiz.HS;
+using Xunit;
+
+namespace EasiQuiz.Tests
+{
+    /// <summary>
+    /// The program as App joins it: the container, the link to a board stand-in (ApiExtension's
+    /// job) and the modules found by type detection, with the HS stand-in as the receiver.
+    /// </summary>
+    [Collection("Program state")]
+    public abstract class ProgramTest : IDisposable
+    {
+        protected const string Receiver = @"\\?\usb#vid_5857&pid_e010#5&1a2b3c&0&1#{a5dcbf10-6530-11d2-901f-00c04fb951ed}";
+        protected const string AnnaCard = "CARD-07";
+        protected const string BenCard = "CARD-12";
+        protected static readonly TimeSpan Timeout = TimeSpan.FromSeconds(5);
+
+        protected readonly BoardServer _board = new BoardServer();
+
+        protected IQuizServiceManager Manager => Container.Current.Get<IQuizServiceManager>();
+
+        /// <summary>
+        /// Starts the program; the receiver is plugged in before it starts or not at all.
+        /// </summary>
+        protected void Start(bool receiverPresent)
+        {
+            HSReceiver.Reset();
+            UsbKeyer.SetPresent(Receiver, receiverPresent);
+            QuizStateManager.IsQuizReady = false;
+            QuizStateManager.NewClients = new List<QuizClient>();
+            QuizStateManager.NewClassGroupsInfo = new List<GroupInfo>();
+
+            _board.Start(0);
+            Container.Current = new MefContainerAdapter(new MefExportedTypeDetector().CompositionContainer);
+            Container.Current.Set<ITypeDetector>(new TypeDetector());
+            QuizCommunication.Connect(new[] { _board.Port });
+            Assert.True(_board.WaitForApp(Timeout));
+            WaitUntil(() => QuizCommunication.Client != null);
+
+            var typeDetector = Container.Current.Get<ITypeDetector>();
+            typeDetector.OnTypeDetected<IModule>(module => module.Initialize(), t => t.IsDefined(typeof(ModuleAttribute), true));
+            try
+            {
+                typeDetector.Detect(typeof(QuizModule).Assembly);
+            }
+            catch (FileNotFoundException e) when (e.FileName.StartsWith("PresentationFramework"))
+            {
+                // QuizModule's last step aligns menus through WPF's SystemParameters, which Mono
+                // lacks; everything before it has run.
+                Assert.NotNull(Container.Current.Get<CommandManager>());
+            }
+        }
+
+        /// <summary>
+        /// The students 7 Anna and 12 Ben, from the board; their handsets are whitelisted.
+        /// </summary>
+        protected void SendRoster()
+        {
+            Send(nameof(ReceiveClassInfoMessage), new { ClassUid = "c1", ClassName = "1A", Students = new[] { new { Id = "7", Name = "Anna" }, new { Id = "12", Name = "Ben" } } });
+            WaitUntil(() => QuizStateManager.NewClients.Count == 2);
+            var whitelist = new HSQuizProvider();
+            foreach (var handset in new[] { Tuple.Create(AnnaCard, 7), Tuple.Create(BenCard, 12) })
+            {
+                HSReceiver.SetHandsetNumber(handset.Item1, handset.Item2);
+                whitelist.AddToWhiteList(handset.Item1);
+            }
+        }
+
+        protected void Send(string name, object body)
+        {
+            Assert.True(_board.Send(name, body == null ? null : JObject.FromObject(body).ToString()));
+        }
+
+        protected JObject Received(string name)
+        {
+            var message = _board.WaitFor(name, Timeout);
+            Assert.NotNull(message);
+            return message.Body;
+        }
+
+        protected static void WaitUntil(Func<bool> condition)
+        {
+            var end = DateTime.Now + Timeout;
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Thread.Sleep(20);
+            }
+        }
+
+        public void Dispose()
+        {
+            QuizCommunication.Close();
+            _board.Stop();
+            HSReceiver.Reset();
+        }
+    }
+
+    /// <summary>
+    /// The program starts and takes the board's class, groups and login (issue: the start).
+    /// </summary>
+    public class StartTests : ProgramTest
+    {
+        [Fact]
+        public void BoardRosterGroupsAndTokenReachTheProgram()
+        {
+            Start(false);
+
+            Send(nameof(ReceiveClassInfoMessage), new
+            {
+                ClassUid = "c1",
+                ClassName = "1A",
+                Students = new[] { new { Id = "7", Name = "Anna" }, new { Id = "", Name = "Nobody" }, new { Id = "12", Name = "" }, new { Id = "12", Name = "Ben" } }
+            });
+            Send(nameof(ReceivedGroupInfoMessage), new
+            {
+                Groups = new object[]
+                {
+                    new { Id = "g1", GroupName = "Red", GroupMember = new[] { new { Id = "7", Name = "Anna" }, new { Id = "8", Name = "" } } },
+                    new { Id = "", GroupName = "No id", GroupMember = new object[0] },
+                    new { Id = "g3", GroupName = "No members" }
+                }
+            });
+            Send(nameof(ReceiveUserLogInMessage), new { Token = "token-1" });
+
+            WaitUntil(() => Container.Current.Get<UserInfo>().Token == "token-1");
+            Assert.Equal("c1", QuizStateManager.ClassUid);
+            Assert.Equal(new[] { "7:Anna", "12:Ben" }, QuizStateManager.NewClients.Select(c => c.Id + ":" + c.UserName));
+            var group = Assert.Single(QuizStateManager.NewClassGroupsInfo);
+            Assert.Equal("Red", group.GroupName);
+            Assert.Equal("7", Assert.Single(group.GroupMember).Id);
+        }
+
+        [Fact]
+        public void AnEmptyRosterKeepsThePreviousOneAndANullGroupListKeepsTheGroups()
+        {
+            Start(false);
+            SendRoster();
+            Send(nameof(ReceivedGroupInfoMessage), new { Groups = new[] { new { Id = "g1", GroupName = "Red", GroupMember = new object[0] } } });
+            WaitUntil(() => QuizStateManager.NewClassGroupsInfo.Count == 1);
+
+            Send(nameof(ReceiveClassInfoMessage), new { ClassUid = "c2", Students = new object[0] });
+            Send(nameof(ReceivedGroupInfoMessage), new { });
+            Send(nameof(ReceiveUserLogInMessage), new { Token = "synced" });
+
+            WaitUntil(() => Container.Current.Get<UserInfo>().Token == "synced");
+            Assert.Equal("c1", QuizStateManager.ClassUid);
+            Assert.Equal(2, QuizStateManager.NewClients.Count);
+            Assert.Single(QuizStateManager.NewClassGroupsInfo);
+        }
+    }
+
+    /// <summary>
+    /// The quiz services with the receiver present (handsets) and without it (the board's relay).
+    /// </summary>
+    public class QuizServiceTests : ProgramTest
+    {
+        [Fact]
+        public void ReceiverPresentAtStartOpensTheHandsetMode()
+        {
+            Start(true);
+
+            Assert.True(QuizStateManager.IsQuizReady);
+            Assert.Equal(Mode.HsQuiz, Manager.CurrentMode);
+            Received(nameof(SendEnterGroupModeMessage));
+        }
+
+        [Fact]
+        public void ClassCompetitionPushesEachStudentsFirstAnswer()
+        {
+            Start(true);
+            SendRoster();
+
+            Send(nameof(RequestStartEasiClassCompetition), new { QuestionType = 0 });
+            WaitUntil(() => HSReceiver.Press(AnnaCard, "A") == 0);
+            HSReceiver.Press(AnnaCard, "B");
+            HSReceiver.Press(BenCard, "C");
+
+            var anna = Received(nameof(PushStudentCompetitionAnswer));
+            var ben = Received(nameof(PushStudentCompetitionAnswer));
+            Assert.Equal("7", (string)anna["UserId"]);
+            Assert.Equal("A", (string)anna["Answer"]["Answer"]);
+            Assert.Equal(0, (int)anna["Answer"]["QuestionOrder"]);
+            Assert.True((int)anna["UsedTime"] >= 0);
+            Assert.Equal("12", (string)ben["UserId"]);
+            Assert.Null(_board.WaitFor(nameof(PushStudentCompetitionAnswer), TimeSpan.FromMilliseconds(300)));
+        }
+
+        [Fact]
+        public void ClassTestPushesTheRunningQuestionOrder()
+        {
+            Start(true);
+            SendRoster();
+
+            Send(nameof(RequestStartEasiClassTest), new { Questions = new[] { new { QuestionNum = 5, QuestionType = 0 }, new { QuestionNum = 3, QuestionType = 1 } } });
+            WaitUntil(() => HSReceiver.Press(BenCard, "AB", 1, 2) == 0);
+
+            var answer = Received(nameof(PushStudentTestAnswer));
+            Assert.Equal("12", (string)answer["UserId"]);
+            Assert.Equal(7, (int)answer["Answer"]["QuestionOrder"]);
+        }
+
+        [Fact]
+        public void GroupingTurnsAStudentsKeyIntoJoiningAGroup()
+        {
+            Start(true);
+            SendRoster();
+
+            Send(nameof(ReceiveStartGroupingMessage), null);
+            WaitUntil(() => HSReceiver.Press(AnnaCard, "3") == 0);
+
+            var join = Received(nameof(StudentJoinGroupMessage));
+            Assert.Equal(7, (int)join["Id"]);
+            Assert.Equal(3, (int)join["GroupNo"]);
+        }
+
+        [Fact]
+        public void WithoutReceiverRoundsAreRelayedThroughTheBoard()
+        {
+            Start(false);
+            SendRoster();
+            var answers = new List<ReceivedQuizAnswerEventArgs>();
+            Manager.SetupClient(QuizStateManager.NewClients);
+            Manager.OnReceivedAnswer(answers.Add);
+
+            Assert.Equal(Mode.EasiClass, Manager.CurrentMode);
+            Assert.True(Manager.StartMode(QuizType.Single));
+            Assert.Equal(0, (int)Received(nameof(SendStartModeMessage))["Mode"]);
+            Send(nameof(ReceiveStudentAnswersMessage), new { Id = "99", Mode = 0, Answer = "A", Index = 1 });
+            Send(nameof(ReceiveStudentAnswersMessage), new { Id = "12", Mode = 0, Answer = "B", Index = 1 });
+
+            WaitUntil(() => answers.Count == 1);
+            Assert.Equal("Ben", answers[0].Client.UserName);
+            Assert.Equal("B", answers[0].Answer);
+            Manager.StopMode(QuizType.Single);
+            Assert.Equal(0, (int)Received(nameof(SendStopModeMessage))["Mode"]);
+        }
+
+        [Fact]
+        public void WithoutReceiverHandsetOnlyRequestsAreIgnored()
+        {
+            Start(false);
+            SendRoster();
+
+            Send(nameof(RequestStartEasiClassCompetition), new { QuestionType = 0 });
+            Send(nameof(RequestStartEasiClassTest), new { Questions = new[] { new { QuestionNum = 1, QuestionType = 0 } } });
+            Send(nameof(ReceiveStartGroupingMessage), null);
+            Send(nameof(ReceiveUserLogInMessage), new { Token = "synced" });
+            WaitUntil(() => Container.Current.Get<UserInfo>().Token == "synced");
+
+            Assert.Equal(Mode.EasiClass, Manager.CurrentMode);
+            Assert.NotEqual(0, HSReceiver.Press(AnnaCard, "A"));
+            Assert.Null(_board.Receive(TimeSpan.FromMilliseconds(300)));
+        }
+    }
+}
