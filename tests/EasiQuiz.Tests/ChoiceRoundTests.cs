@@ -4,7 +4,6 @@ using System.ComponentModel.Composition.Hosting;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using Moq;
 using QRCoder;
 using Sytazo.Composition;
 using Sytazo.EasiQuiz.Business;
@@ -26,10 +25,10 @@ namespace EasiQuiz.Tests
 
         public ChoiceRoundTests()
         {
-            var manager = new Mock<IQuizServiceManager>();
-            manager.Setup(m => m.Clients).Returns(new List<QuizClient> { new QuizClient("1", "Ann"), new QuizClient("2", "Bo"), new QuizClient("3", "Cy") });
+            var manager = new QuizServiceManager();
+            manager.SetupClient(new List<QuizClient> { new QuizClient("1", "Ann"), new QuizClient("2", "Bo"), new QuizClient("3", "Cy") });
             Container.Current = new MefContainerAdapter(new CompositionContainer());
-            Container.Current.Set(manager.Object);
+            Container.Current.Set<IQuizServiceManager>(manager);
             QuizStateManager.QuestionType = QuizType.Single;
         }
 

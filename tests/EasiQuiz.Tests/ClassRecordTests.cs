@@ -165,7 +165,9 @@ namespace EasiQuiz.Tests
         [Fact]
         public async Task ARoundOnTheBoardsRelayReachesTheClassAnswerServiceThroughEasiClassReporter()
         {
-            Container.Current.Set<IQuizServiceManager>(new RelayRoster { Clients = { new QuizClient("1", "Ann"), new QuizClient("2", "Ben") } });
+            var manager = new QuizServiceManager();
+            manager.SetupClient(new List<QuizClient> { new QuizClient("1", "Ann"), new QuizClient("2", "Ben") });
+            Container.Current.Set<IQuizServiceManager>(manager);
             QuizStateManager.ClassUid = null;
             var reporter = new EasiClassReporter();
             await reporter.ReportStudentsAnswerAsync(Round("2", "B"));
@@ -178,35 +180,6 @@ namespace EasiQuiz.Tests
             Assert.Equal("c1", (string)answer["ClassUid"]);
             Assert.Equal(new[] { "1:Ann:", "2:Ben:B" }, answer["StudentAnswerList"].Select(a => a["Uid"] + ":" + a["Name"] + ":" + a["Answer"]));
             Assert.Equal("2", (string)Assert.Single(_classAnswers.QuickAnswers)["StudentUid"]);
-        }
-
-        /// <summary>
-        /// The roster the board's class info left in the quiz services.
-        /// </summary>
-        private class RelayRoster : IQuizServiceManager
-        {
-            public IList<QuizClient> Clients { get; } = new List<QuizClient>();
-            public IList<GroupInfo> ClassGroupsInfo => throw new NotSupportedException();
-            public Mode CurrentMode { get => Mode.EasiClass; set => throw new NotSupportedException(); }
-            public IQuizService EasiClassQuizService => throw new NotSupportedException();
-            public IQuizService HsQuizService => throw new NotSupportedException();
-            public void Init() => throw new NotSupportedException();
-            public void Exit() => throw new NotSupportedException();
-            public void SetupClient(IList<QuizClient> clients) => throw new NotSupportedException();
-            public void SetupClassGroups(IList<GroupInfo> groupInfos) => throw new NotSupportedException();
-            public void EnterMode(QuizType mode) => throw new NotSupportedException();
-            public void ExitMode(QuizType mode) => throw new NotSupportedException();
-            public bool StartMode(QuizType mode, int questionNum = 1) => throw new NotSupportedException();
-            public bool StopMode(QuizType mode) => throw new NotSupportedException();
-            public bool StartTestPaper(List<TestPaperAnswerModel> questions) => throw new NotSupportedException();
-            public void StopTestPaper() => throw new NotSupportedException();
-            public void OnLog(Action<string> action) => throw new NotSupportedException();
-            public void OnBusinessConnection(Action<bool> action) => throw new NotSupportedException();
-            public void OnBusinessFailed(Action action) => throw new NotSupportedException();
-            public void OnReceivedSignIn(Action<ReveivedSignInEventArgs> action) => throw new NotSupportedException();
-            public void OnReceivedQuick(Action<ReveivedQuickEventArgs> action) => throw new NotSupportedException();
-            public void OnReceivedAnswer(Action<ReceivedQuizAnswerEventArgs> action) => throw new NotSupportedException();
-            public void OnReceivedTestDataImage(Action<ReceiveTestDatasImage> action) => throw new NotSupportedException();
         }
     }
 }

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition.Hosting;
 using System.IO;
 using System.Linq;
-using Moq;
 using Sytazo.Composition;
 using Sytazo.EasiQuiz.UI;
+using Sytazo.EasiQuiz.UI.Manager;
 using Sytazo.EasiQuiz.UI.Quiz;
 using Sytazo.Quiz;
 using Sytazo.Windows.Localization;
@@ -43,10 +43,10 @@ namespace EasiQuiz.Tests
     {
         public SignInTests()
         {
-            var manager = new Mock<IQuizServiceManager>();
-            manager.Setup(m => m.Clients).Returns(new List<QuizClient> { new QuizClient("1", "Ann"), new QuizClient("2", "Bo"), new QuizClient("3", "Cy") });
+            var manager = new QuizServiceManager();
+            manager.SetupClient(new List<QuizClient> { new QuizClient("1", "Ann"), new QuizClient("2", "Bo"), new QuizClient("3", "Cy") });
             Container.Current = new MefContainerAdapter(new CompositionContainer());
-            Container.Current.Set(manager.Object);
+            Container.Current.Set<IQuizServiceManager>(manager);
         }
 
         [Fact]
@@ -71,36 +71,36 @@ namespace EasiQuiz.Tests
     public class ClassReportWindowTests : IDisposable
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "ClassReportWindowTests" + Guid.NewGuid().ToString("N"));
-        private readonly Mock<ILocalQuizReporter> _reporter = new Mock<ILocalQuizReporter>();
+        private readonly LoaclQuizReporter _reporter;
 
         public ClassReportWindowTests()
         {
-            Container.Current = new MefContainerAdapter(new CompositionContainer());
-            Container.Current.Set(_reporter.Object);
             Directory.CreateDirectory(_folder);
+            _reporter = new LoaclQuizReporter(_folder);
+            Container.Current = new MefContainerAdapter(new CompositionContainer());
+            Container.Current.Set<ILocalQuizReporter>(_reporter);
         }
 
         public void Dispose()
         {
-            Directory.Delete(_folder, true);
+            if (Directory.Exists(_folder))
+            {
+                Directory.Delete(_folder, true);
+            }
+            File.Delete(_folder);
         }
 
         [Fact]
         public void TheGeneratedReportAndItsQrCodeReachTheWindow()
         {
             var viewModel = new ReportViewModel();
-            _reporter.Setup(r => r.GenerateReport()).Callback(() =>
-            {
-                _reporter.Raise(r => r.OnGenerateReport += null, "report.html");
-                _reporter.Raise(r => r.OnGenerateQrCode += null, "file:///qr.png");
-            });
 
             viewModel.GenerateReport();
 
             Assert.True(viewModel.IsSaveToLocalEnabled);
             Assert.True(viewModel.IsGenerateQrCodeCompleted);
             Assert.False(viewModel.IsFailed);
-            Assert.Equal("file:///qr.png", viewModel.QrCodeUrl);
+            Assert.True(File.Exists(new Uri(viewModel.QrCodeUrl).LocalPath));
             Assert.Equal(Lang.Get("Lang.Quizs.QRCode.GeneratedSuccessfully"), viewModel.ReportMessage);
         }
 
@@ -108,12 +108,16 @@ namespace EasiQuiz.Tests
         public void AFailedQrCodeAsksForARetryAndKeepsTheLastCode()
         {
             var viewModel = new ReportViewModel();
+            viewModel.GenerateReport();
+            var qrCode = viewModel.QrCodeUrl;
 
-            _reporter.Raise(r => r.OnGenerateQrCode += null, "file:///qr.png");
-            _reporter.Raise(r => r.OnGenerateQrCode += null, "");
+            // A file now stands where the report's folder was.
+            Directory.Delete(_folder, true);
+            File.WriteAllText(_folder, "");
+            viewModel.GenerateReport();
 
             Assert.True(viewModel.IsFailed);
-            Assert.Equal("file:///qr.png", viewModel.QrCodeUrl);
+            Assert.Equal(qrCode, viewModel.QrCodeUrl);
             Assert.Equal(Lang.Get("Lang.Quizs.QRCode.GeneratedFailed"), viewModel.ReportMessage);
         }
 
@@ -123,13 +127,13 @@ namespace EasiQuiz.Tests
             var viewModel = new ReportViewModel();
             var target = Path.Combine(_folder, "saved");
             var saved = Path.Combine(target, Lang.Get("Lang.Quizs.ReportSaveName") + ".html");
-            var report = Path.Combine(_folder, "report.html");
-            File.WriteAllText(report, "<html>Ann</html>");
+            string report = null;
+            _reporter.OnGenerateReport += path => report = path;
 
             viewModel.SaveToLocal(target);
             Assert.False(File.Exists(saved));
 
-            _reporter.Raise(r => r.OnGenerateReport += null, report);
+            viewModel.GenerateReport();
             try
             {
                 viewModel.SaveToLocal(target);
@@ -139,7 +143,7 @@ namespace EasiQuiz.Tests
                 // Explorer, which shows the saved file, is not on this machine.
             }
 
-            Assert.Equal("<html>Ann</html>", File.ReadAllText(saved));
+            Assert.Equal(File.ReadAllText(report), File.ReadAllText(saved));
         }
     }
 }

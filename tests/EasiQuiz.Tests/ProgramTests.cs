@@ -207,9 +207,12 @@ namespace EasiQuiz.Tests
             SendRoster();
 
             Send(nameof(RequestStartEasiClassTest), new { Questions = new[] { new { QuestionNum = 5, QuestionType = 0 }, new { QuestionNum = 3, QuestionType = 1 } } });
-            WaitUntil(() => HSReceiver.Press(BenCard, "AB", 1, 2) == 0);
+            // The paper starts before its answer handler is set: press until an answer comes back.
+            BoardMessage pushed = null;
+            WaitUntil(() => HSReceiver.Press(BenCard, "AB", 1, 2) == 0
+                && (pushed = _board.WaitFor(nameof(PushStudentTestAnswer), TimeSpan.FromMilliseconds(100))) != null);
 
-            var answer = Received(nameof(PushStudentTestAnswer));
+            var answer = pushed.Body;
             Assert.Equal("12", (string)answer["UserId"]);
             Assert.Equal(7, (int)answer["Answer"]["QuestionOrder"]);
         }
