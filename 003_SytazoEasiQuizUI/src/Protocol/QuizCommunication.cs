@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using Sytazo.EasiQuiz.Protocol;
+using Sytazo.IO;
 
 namespace EasiQuiz.Protocol.Messages
 {
@@ -278,7 +278,14 @@ namespace EasiQuiz.Protocol.Messages
         /// </summary>
         private static void LogError(string text, Exception ex)
         {
-            Trace.TraceError(ex == null ? text : text + " " + ex);
+            if (ex == null)
+            {
+                Log.Error(text);
+            }
+            else
+            {
+                Log.Error(text, ex);
+            }
         }
     }
 }
