@@ -254,6 +254,19 @@ namespace EasiQuiz.Tests
         }
 
         [Fact]
+        public void ThePhonesAnswersAreKept()
+        {
+            Start(false);
+            QuizStateManager.MobileAnswers.Clear();
+
+            Send(nameof(MobileSetAnswer), new { Index = 1, Answer = "C" });
+
+            // The command managers of earlier tests still listen on the link and keep it too.
+            WaitUntil(() => QuizStateManager.MobileAnswers.Count > 0);
+            Assert.Equal("C", QuizStateManager.MobileAnswers.Last().Answer);
+        }
+
+        [Fact]
         public void WithoutReceiverHandsetOnlyRequestsAreIgnored()
         {
             Start(false);
