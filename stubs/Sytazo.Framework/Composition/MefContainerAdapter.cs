@@ -3,8 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition.Hosting;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
 
 namespace Sytazo.Composition
 {
@@ -120,7 +118,7 @@ namespace Sytazo.Composition
 
                 if (!_creations.TryGetValue(type, out creation))
                 {
-                    creation = new Lazy<object>(() => Create(type));
+                    creation = new Lazy<object>(() => TypeDetector.Create(type));
                     _creations.Add(type, creation);
                 }
             }
@@ -148,19 +146,6 @@ namespace Sytazo.Composition
 
                 _instances[type] = created;
                 return created;
-            }
-        }
-
-        private static object Create(Type type)
-        {
-            try
-            {
-                return Activator.CreateInstance(type);
-            }
-            catch (TargetInvocationException ex) when (ex.InnerException != null)
-            {
-                ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
-                throw;
             }
         }
     }

@@ -115,7 +115,11 @@ namespace Sytazo.Composition
             }
         }
 
-        private static object Create(Type type)
+        /// <summary>
+        /// A new instance by the parameterless constructor; a constructor's exception comes out
+        /// as itself.
+        /// </summary>
+        internal static object Create(Type type)
         {
             try
             {
