@@ -14,10 +14,6 @@ namespace Sytazo.EasiQuiz.UI.Manager
     {
         private readonly HSQuizProvider _provider = new HSQuizProvider();
 
-        private IList<GroupInfo> _groupInfos = new List<GroupInfo>();
-
-        private Action<ReceiveTestDatasImage> _onReceivedTestDataImage;
-
         /// <summary>
         /// The result is reported through the handler set by OnBusinessConnection, which must be
         /// set before.
@@ -38,11 +34,10 @@ namespace Sytazo.EasiQuiz.UI.Manager
         }
 
         /// <summary>
-        /// The receiver knows no groups; they are only kept.
+        /// The receiver knows no groups.
         /// </summary>
         public void SetupClassGroups(IList<GroupInfo> groupInfos)
         {
-            _groupInfos = groupInfos;
         }
 
         /// <summary>
@@ -143,11 +138,10 @@ namespace Sytazo.EasiQuiz.UI.Manager
         }
 
         /// <summary>
-        /// The receiver sends no test-data pictures; the handler is kept for the service's contract.
+        /// The receiver sends no test-data pictures, so the handler is never called.
         /// </summary>
         public void OnReceivedTestDataImage(Action<ReceiveTestDatasImage> action)
         {
-            _onReceivedTestDataImage = action;
         }
     }
 }
