@@ -18,9 +18,10 @@
  * Tests drive the "hardware" through the HXSim_* entry points: plug the receiver in or pull
  * it out (pulling it out while opened sends CallbackMsg.Pulledout = 3), register a handset
  * while numbers are being set, give a handset a number directly, press keys on a handset,
- * and put everything back to its initial state. A press during a round becomes a JSON array
- * of one record in the fields of AnswerModel, sent to the callback with param1 = 1 and the
- * message kind of the round (AnswerData = 0, SignIn = 1, Assessment = 2). The callback runs
+ * hold presses back to reach the callback together, and put everything back to its initial
+ * state. A press during a round becomes a JSON array of one record in the fields of
+ * AnswerModel, sent to the callback with param1 = 1 (param1 = the count for held records) and
+ * the message kind of the round (AnswerData = 0, SignIn = 1, Assessment = 2). The callback runs
  * on the thread that made the HXSim_ call, before that call returns, and no lock is held
  * while it runs (the host calls HX_Stop, HX_CloseDevice and HX_Release from inside it on
  * unplug).
@@ -106,6 +107,10 @@ static struct
     struct handset handsets[MAX_CARDS];
     int press_count;            /* presses of the running round, for RepeatFlag */
     struct press presses[MAX_PRESSES];
+    int holding;                /* HXSim_Hold: records held back to reach the callback together */
+    int held_count;
+    int held_msg;
+    char held[8192];            /* "[{...},{...}" without the closing bracket */
 } dev = { .present = 1 };
 
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
@@ -552,6 +557,21 @@ static int press_locked(const char *cardId, const char *answer, int bigNum, int 
                                                                        : MSG_ANSWER_DATA;
 }
 
+/* Adds a press's record (json, an array of one) to the held records. */
+static int hold_locked(int msg, const char *json)
+{
+    size_t length = strlen(json);
+    if (strlen(dev.held) + length + 1 > sizeof dev.held)
+        return HX_ERR_FULL;
+    if (dev.held_count++ == 0)
+        strcpy(dev.held, "[");
+    else
+        strcat(dev.held, ",");
+    strncat(dev.held, json + 1, length - 2);
+    dev.held_msg = msg;
+    return HX_OK;
+}
+
 /*
  * A key press on handset cardId during a round. answer: the key(s) as the handset sends them
  * ("A", "ACD", "√"/"×" from a judge handset, the value of an assessment; ignored for
@@ -571,9 +591,39 @@ int HXSim_Press(const char *cardId, const char *answer, int bigNum, int smallNum
     HXCallback callback = NULL;
     pthread_mutex_lock(&lock);
     int msg = press_locked(cardId, answer, bigNum, smallNum, json, &callback);
+    if (msg >= 0 && dev.holding)
+    {
+        msg = hold_locked(msg, json);
+        callback = NULL;
+    }
     pthread_mutex_unlock(&lock);
     if (msg < 0)
         return msg;
-    callback(0, msg, 1, json);
+    if (callback != NULL)
+        callback(0, msg, 1, json);
     return HX_OK;
+}
+
+/*
+ * While hold is on, delivered presses are held back; turning it off sends the held records to
+ * the callback in one JSON array with param1 = their count, as the receiver does with records
+ * that arrive together. Returns the number of records sent.
+ */
+int HXSim_Hold(int hold)
+{
+    char json[sizeof dev.held + 1];
+    HXCallback callback;
+    pthread_mutex_lock(&lock);
+    int count = hold ? 0 : dev.held_count, msg = dev.held_msg;
+    dev.holding = hold != 0;
+    callback = dev.callback;
+    strcpy(json, dev.held);
+    if (!hold)
+        dev.held_count = 0;
+    pthread_mutex_unlock(&lock);
+    if (count == 0 || callback == NULL)
+        return 0;
+    strcat(json, "]");
+    callback(0, msg, count, json);
+    return count;
 }

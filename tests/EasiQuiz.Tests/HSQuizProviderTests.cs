@@ -132,15 +132,18 @@ namespace EasiQuiz.Tests
         }
 
         [Fact]
-        public void AnswerFromStudentNotOnRoster_IsDropped()
+        public void AnswerFromStudentNotOnRoster_IsDropped_AndTheRestOfItsCallbackDelivered()
         {
             Connect();
             Assert.True(_provider.StartSingleChoice(1));
 
+            HSReceiver.Hold(true);
             HSReceiver.Press(StrangerCard, "A");
             HSReceiver.Press(AnnaCard, "B");
+            HSReceiver.Press(BenCard, "C");
+            Assert.Equal(3, HSReceiver.Hold(false));
 
-            Assert.Equal("7", Assert.Single(_answers).Client.Id);
+            Assert.Equal(new[] { "7 B", "12 C" }, _answers.ConvertAll(a => a.Client.Id + " " + a.Answer));
         }
 
         [Fact]

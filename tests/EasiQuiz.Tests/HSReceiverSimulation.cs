@@ -34,6 +34,10 @@ namespace EasiQuiz.Tests
         /// <summary>A key press; question numbers are zero-based. Returns 0 when delivered.</summary>
         [DllImport(Dll, EntryPoint = "HXSim_Press")]
         public static extern int Press(string cardId, string answer, int bigNum = 0, int smallNum = 0);
+
+        /// <summary>Holds presses back; released, they reach the callback together. Returns the count sent.</summary>
+        [DllImport(Dll, EntryPoint = "HXSim_Hold")]
+        public static extern int Hold(bool hold);
     }
 
     /// <summary>

@@ -442,19 +442,18 @@ namespace Sytazo.Quiz.HS
                             catch (ArgumentException e)
                             {
                                 _onLog?.Invoke("学生编号转换参数异常：" + e.Message);
-                                // A bad ID aborts the rest of the batch, not only this record.
-                                return;
+                                continue;
                             }
                             catch (FormatException ex)
                             {
                                 _onLog?.Invoke("学生编号转换格式异常" + ex.Message);
-                                return;
+                                continue;
                             }
-                            // A student not on the roster also ends the whole batch, so later
-                            // valid records in the same callback are dropped.
+                            // A record of a student not on the roster is skipped; the batch's
+                            // other records still count.
                             if (this.Clients.All(client => client.Id != list[i].StudentID))
                             {
-                                return;
+                                continue;
                             }
 
                             // Routed by the round the host started, not by msg; Assessment data
