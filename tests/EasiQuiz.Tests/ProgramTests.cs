@@ -232,7 +232,7 @@ namespace EasiQuiz.Tests
         }
 
         [Fact]
-        public void WithoutReceiverRoundsAreRelayedThroughTheBoard()
+        public void WithoutReceiverOrAfterItsRemovalRoundsAreRelayedThroughTheBoard()
         {
             Start(false);
             SendRoster();
@@ -251,6 +251,11 @@ namespace EasiQuiz.Tests
             Assert.Equal("B", answers[0].Answer);
             Manager.StopMode(QuizType.Single);
             Assert.Equal(0, (int)Received(nameof(SendStopModeMessage))["Mode"]);
+
+            // The mode QuizModule sets when the receiver is removed.
+            Manager.CurrentMode = Mode.StandAlone;
+            Assert.True(Manager.StartMode(QuizType.Multiple));
+            Assert.Equal(1, (int)Received(nameof(SendStartModeMessage))["Mode"]);
         }
 
         [Fact]
