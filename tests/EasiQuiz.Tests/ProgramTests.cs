@@ -47,9 +47,10 @@ namespace EasiQuiz.Tests
             _board.Start(0);
             Container.Current = new MefContainerAdapter(new MefExportedTypeDetector().CompositionContainer);
             Container.Current.Set<ITypeDetector>(new TypeDetector());
+            // As App starts: ApiExtension connects, then the modules are detected at once, so
+            // the link must be up when Connect returns.
             QuizCommunication.Connect(new[] { _board.Port });
-            Assert.True(_board.WaitForApp(Timeout));
-            WaitUntil(() => QuizCommunication.Client != null);
+            Assert.NotNull(QuizCommunication.Client);
 
             var typeDetector = Container.Current.Get<ITypeDetector>();
             typeDetector.OnTypeDetected<IModule>(module => module.Initialize(), t => t.IsDefined(typeof(ModuleAttribute), true));
@@ -63,6 +64,8 @@ namespace EasiQuiz.Tests
                 // lacks; everything before it has run.
                 Assert.NotNull(Container.Current.Get<CommandManager>());
             }
+
+            Assert.True(_board.WaitForApp(Timeout));
         }
 
         /// <summary>

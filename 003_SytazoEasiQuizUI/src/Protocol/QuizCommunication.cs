@@ -32,9 +32,10 @@ namespace EasiQuiz.Protocol.Messages
         public static event EventHandler ClientChanged;
 
         /// <summary>
-        /// Opens the link on a background thread: tries the ports in order about once a second
-        /// until one accepts, and again the same way after the board drops the link. A previous
-        /// link is closed first; no port leaves the link closed.
+        /// Opens the link: tries the ports in order once on the calling thread, so a board that
+        /// listens is linked when this returns; then, on a background thread, reads the link and
+        /// tries the ports about once a second while there is none, before and after the board
+        /// drops it. A previous link is closed first; no port leaves the link closed.
         /// </summary>
         public static void Connect(IEnumerable<int> ports)
         {
@@ -48,7 +49,8 @@ namespace EasiQuiz.Protocol.Messages
 
             var session = new CancellationTokenSource();
             Replace(session);
-            new Thread(() => Run(portList, session.Token)) { IsBackground = true, Name = "Board link" }.Start();
+            var first = Join(portList, session.Token);
+            new Thread(() => Run(portList, first, session.Token)) { IsBackground = true, Name = "Board link" }.Start();
         }
 
         /// <summary>
@@ -122,30 +124,52 @@ namespace EasiQuiz.Protocol.Messages
             }
         }
 
-        private static void Run(int[] ports, CancellationToken token)
+        /// <summary>
+        /// Reads the given link, if any, until it ends, then links again and reads, until the
+        /// session ends.
+        /// </summary>
+        private static void Run(int[] ports, QuizConnection connection, CancellationToken token)
         {
-            while (!token.IsCancellationRequested)
+            while (true)
             {
-                var connection = Open(ports);
                 if (connection != null)
                 {
-                    if (Adopt(connection, token))
+                    Receive(connection);
+                    if (Drop(connection))
                     {
                         RaiseClientChanged();
-                        Receive(connection);
-                        if (Drop(connection))
-                        {
-                            RaiseClientChanged();
-                        }
-                    }
-                    else
-                    {
-                        connection.Close();
                     }
                 }
 
-                token.WaitHandle.WaitOne(RetryDelay);
+                if (token.WaitHandle.WaitOne(RetryDelay))
+                {
+                    return;
+                }
+
+                connection = Join(ports, token);
             }
+        }
+
+        /// <summary>
+        /// One pass over the ports: the first that accepts becomes the link of the session;
+        /// null when none accepts or the session has ended.
+        /// </summary>
+        private static QuizConnection Join(int[] ports, CancellationToken token)
+        {
+            var connection = Open(ports);
+            if (connection == null)
+            {
+                return null;
+            }
+
+            if (!Adopt(connection, token))
+            {
+                connection.Close();
+                return null;
+            }
+
+            RaiseClientChanged();
+            return connection;
         }
 
         private static QuizConnection Open(int[] ports)
