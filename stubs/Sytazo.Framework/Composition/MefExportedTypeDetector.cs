@@ -2,6 +2,7 @@
 // of the application's folder that are loaded.
 using System;
 using System.ComponentModel.Composition.Hosting;
+using System.Linq;
 using System.Reflection;
 
 namespace Sytazo.Composition
@@ -24,9 +25,10 @@ namespace Sytazo.Composition
             {
                 if (IsInFolder(assembly, baseFolder))
                 {
-                    // A type catalog over the loadable types tolerates assemblies whose
-                    // dependencies are partly missing.
-                    catalog.Catalogs.Add(new TypeCatalog(AssemblyTypes.GetLoadableTypes(assembly)));
+                    // A type catalog over the loadable types whose members can be read (MEF
+                    // reads each member's attributes) tolerates assemblies whose dependencies
+                    // are partly missing, as WPF's are under Mono.
+                    catalog.Catalogs.Add(new TypeCatalog(AssemblyTypes.GetLoadableTypes(assembly).Where(CanReadMembers)));
                 }
             }
 
@@ -37,6 +39,33 @@ namespace Sytazo.Composition
         /// The MEF container.
         /// </summary>
         public CompositionContainer CompositionContainer { get; }
+
+        /// <summary>
+        /// False for a type whose members name types of a missing assembly.
+        /// </summary>
+        private static bool CanReadMembers(Type type)
+        {
+            try
+            {
+                // Reading the members' types and attributes loads what they name.
+                const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+                type.GetFields(all).Select(f => f.FieldType)
+                    .Concat(type.GetProperties(all).Select(p => p.PropertyType))
+                    .Concat(type.GetMethods(all).Select(m => m.ReturnType))
+                    .Concat(type.GetMethods(all).Concat<MethodBase>(type.GetConstructors(all)).SelectMany(m => m.GetParameters()).Select(p => p.ParameterType))
+                    .ToList();
+                foreach (MemberInfo member in type.GetMembers(all))
+                {
+                    member.IsDefined(typeof(Attribute), false);
+                }
+
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
 
         private static bool IsInFolder(Assembly assembly, string folder)
         {
