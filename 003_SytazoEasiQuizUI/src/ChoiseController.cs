@@ -1,10 +1,14 @@
+using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Net;
 using EasiQuiz.Protocol.Messages;
 using Sytazo.Composition;
 using Sytazo.EasiQuiz.Business;
 using Sytazo.EasiQuiz.UI.Manager;
+using Sytazo.IO;
 using Sytazo.Quiz;
 
 namespace Sytazo.EasiQuiz.UI
@@ -34,7 +38,8 @@ namespace Sytazo.EasiQuiz.UI
         public static int QuestionsNumber { get; private set; } = 1;
 
         /// <summary>
-        /// Whether a round was reported in this session.
+        /// Whether a round, sign-in or assessment was reported in this session (set on
+        /// UIMessage.QuizReported).
         /// </summary>
         public static bool IsAnswered { get; set; }
 
@@ -122,15 +127,7 @@ namespace Sytazo.EasiQuiz.UI
             QuizServiceManager.OnReceivedTestDataImage(null);
 
             var type = QuizStateManager.QuestionType;
-            var pictures = new List<string>();
-            if (QuizStateManager.SendImage && !string.IsNullOrEmpty(QuizStateManager.ImageUrl))
-            {
-                pictures.Add("http://127.0.0.1:" + QuizStateManager.ImageUrl);
-            }
-            lock (TestDataImages)
-            {
-                pictures.AddRange(TestDataImages);
-            }
+            var pictures = QuestionPictures();
 
             var mapping = ((AnsweringViewModel)window.DataContext).NumberUserAnswerMapping;
             _answeredResult = new AnsweredResultViewModel();
@@ -156,6 +153,36 @@ namespace Sytazo.EasiQuiz.UI
             {
                 QuizWindowManager.Show<QuizResultWindow>().DataContext = _answeredResult;
             }
+        }
+
+        /// <summary>
+        /// The round's pictures for its report: the board's question picture, whenever the board
+        /// gave one, fetched into the temp folder, then the test data images that came in.
+        /// </summary>
+        internal static List<string> QuestionPictures()
+        {
+            var pictures = new List<string>();
+            if (!string.IsNullOrEmpty(QuizStateManager.ImageUrl))
+            {
+                var picture = Path.Combine(EQ.Path.TempFolder, Guid.NewGuid() + Path.GetExtension(QuizStateManager.ImageUrl));
+                try
+                {
+                    using (var webClient = new WebClient())
+                    {
+                        webClient.DownloadFile("http://127.0.0.1:" + QuizStateManager.ImageUrl, picture);
+                    }
+                    pictures.Add(picture);
+                }
+                catch (Exception ex)
+                {
+                    Log.Error("获取题目图片失败", ex);
+                }
+            }
+            lock (TestDataImages)
+            {
+                pictures.AddRange(TestDataImages);
+            }
+            return pictures;
         }
 
         /// <summary>
@@ -199,7 +226,6 @@ namespace Sytazo.EasiQuiz.UI
                 }
                 easiClassReporter?.ReportStudentsAnswerAsync(reportItem);
             }
-            IsAnswered = true;
             Container.Current.Get<Sytazo.EventAggregator.EventAggregator>().Publish(UIMessage.QuizReported);
         }
     }

@@ -142,7 +142,7 @@ namespace Sytazo.EasiQuiz.UI
                 }
                 if (assessment != null && !string.IsNullOrEmpty(assessment.AssessmentMember))
                 {
-                    html.Append("<p>被评价：").Append(Encode(assessment.AssessmentMember)).Append("</p>");
+                    html.Append("<p>被评价：").Append(Encode(nameOf(assessment.AssessmentMember))).Append("</p>");
                 }
 
                 // A right answer is one with the same options as the key, in any order.

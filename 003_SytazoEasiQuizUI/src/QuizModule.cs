@@ -42,6 +42,8 @@ namespace Sytazo.EasiQuiz.UI
             Container.Current.Set<IEasiClassReporter>(new EasiClassReporter());
             Container.Current.Set(new UserInfo());
             Container.Current.Set(new CommandManager());
+            // 课堂报告: a reported round, sign-in or assessment marks the session answered.
+            Container.Current.Get<Sytazo.EventAggregator.EventAggregator>().Subscribe(UIMessage.QuizReported, (s, e) => ChoiseController.IsAnswered = true);
             UsbKeyer.OnUniversalConnectStateChanged += UsbKeyerOnOnUniversalConnectStateChanged;
             SetAlignment();
         }

@@ -3,16 +3,19 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using Board;
 using EasiQuiz.Protocol.Messages;
 using Newtonsoft.Json.Linq;
 using Sytazo.Composition;
 using Sytazo.EasiNote.Utils;
+using Sytazo.EasiQuiz.Business;
 using Sytazo.EasiQuiz.UI;
 using Sytazo.EasiQuiz.UI.Manager;
 using Sytazo.EasiQuiz.UI.Models_;
 using Sytazo.Quiz;
 using Sytazo.Quiz.HS;
+using WebServices;
 using Xunit;
 
 namespace EasiQuiz.Tests
@@ -289,6 +292,70 @@ namespace EasiQuiz.Tests
             Assert.Equal(Mode.EasiClass, Manager.CurrentMode);
             Assert.NotEqual(0, HSReceiver.Press(AnnaCard, "A"));
             Assert.Null(_board.Receive(TimeSpan.FromMilliseconds(300)));
+        }
+    }
+
+    /// <summary>
+    /// The session's reports through the reporters QuizModule registers.
+    /// </summary>
+    public class SessionReportTests : ProgramTest
+    {
+        [Fact]
+        public async Task AChoiceRoundsReportReachesTheCollectorWithTheBoardsPicture()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "SessionReportTests" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllBytes(Path.Combine(folder, "q1.png"), new byte[] { 4, 5, 6 });
+            using (var collector = new CollectorServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "classes.json"), Path.Combine(folder, "uploaded")))
+            using (var pictures = new PictureServer())
+            {
+                collector.Start(0);
+                WebServiceHosts.EasiCare = collector.Host;
+                Start(false);
+                pictures.Start(_board.Port + 1, folder);
+                // The class as the class selector chooses it: 三年级1班, students numbered 1 to 3.
+                var easiCare = Container.Current.Get<IEasiCareQuizReporter>();
+                easiCare.SetCurrentClass(new ClassDataItem { Uid = "c1" }, (await easiCare.GetStudentListAsync("c1")).Data);
+                QuizStateManager.ImageUrl = (_board.Port + 1) + "/q1.png";
+                QuizStateManager.SendImage = false;
+
+                await Container.Current.Get<IQuizReporter>().ReportQuizAsync(new QuizReportItem
+                {
+                    InteractionType = QuizType.Single,
+                    UserAnswerMapping = { ["2"] = "B" },
+                    PicturePathList = ChoiseController.QuestionPictures()
+                });
+
+                var answer = Assert.Single(collector.Answers);
+                Assert.Equal("B", (string)answer["StudentAnswerList"][1]["Answer"]);
+                Assert.Equal(new byte[] { 4, 5, 6 }, File.ReadAllBytes(Assert.Single(collector.Pictures)));
+            }
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public async Task AnAssessmentMarksTheSessionAnsweredAndTheReportNamesTheAssessedStudent()
+        {
+            Start(false);
+            SendRoster();
+            Manager.SetupClient(QuizStateManager.NewClients);
+            ChoiseController.IsAnswered = false;
+            string report = null;
+            Container.Current.Get<ILocalQuizReporter>().OnGenerateReport += path => report = path;
+
+            // As AssessmentViewModel.SendReport reports (its chart needs WPF).
+            await Container.Current.Get<IQuizReporter>().ReportAssessmentAsync(new AssessmentReportItem
+            {
+                InteractionType = QuizType.SelfAssessment,
+                AssessmentMember = "12",
+                UserAnswerMapping = { ["7"] = "8" }
+            });
+            Container.Current.Get<Sytazo.EventAggregator.EventAggregator>().Publish(UIMessage.QuizReported);
+            var viewModel = new ReportViewModel();
+            viewModel.GenerateReport();
+
+            Assert.True(viewModel.IsAnswered);
+            Assert.Contains("<p>被评价：Ben</p>", File.ReadAllText(report));
         }
     }
 }
