@@ -108,7 +108,7 @@ namespace Sytazo.EasiQuiz.UI
                     // showanswer is 0 while students answer live and 1 when just browsing the
                     // paper.
                     var showAnswer = IsQuizConnected ? 0 : 1;
-                    browser.Navigate($"https://notes.example{_quizData.DisplayUrl}&showanswer={showAnswer}");
+                    browser.Navigate($"{WebServiceHosts.PopQuiz ?? "https://notes.example"}{_quizData.DisplayUrl}&showanswer={showAnswer}");
                     isFirstSet = false;
                 }
             });
@@ -243,7 +243,7 @@ namespace Sytazo.EasiQuiz.UI
                     AnswerDetailControlBrowser.InvokeJsMethod("inittitle", _quizData.Title);
                     _isDetailLoaded = true;
                 };
-                AnswerDetailControlBrowser.Navigate($"https://notes.example{_quizData.AnswerUrl}");
+                AnswerDetailControlBrowser.Navigate($"{WebServiceHosts.PopQuiz ?? "https://notes.example"}{_quizData.AnswerUrl}");
             }
         }
 

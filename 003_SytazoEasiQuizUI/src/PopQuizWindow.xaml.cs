@@ -26,7 +26,7 @@ namespace Sytazo.EasiQuiz.UI
 
             BrowserControl.Loaded += (sender, e) =>
             {
-                BrowserControl.Navigate("https://notes.example/exampaper");
+                BrowserControl.Navigate((WebServiceHosts.PopQuiz ?? "https://notes.example") + "/exampaper");
             };
         }
 

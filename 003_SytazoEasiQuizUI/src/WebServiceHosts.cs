@@ -4,7 +4,8 @@ namespace Sytazo.EasiQuiz.UI
 {
     /// <summary>
     /// The addresses of the web services from the program's appSettings (EasiCareHost,
-    /// EasiClassHost); null when a key is absent, and each service then uses its published host.
+    /// EasiClassHost, PopQuizHost); null when a key is absent, and each service then uses its
+    /// published host.
     /// </summary>
     public static class WebServiceHosts
     {
@@ -17,5 +18,10 @@ namespace Sytazo.EasiQuiz.UI
         /// The class answer service, e.g. "http://127.0.0.1:5101/".
         /// </summary>
         public static string EasiClass { get; set; } = ConfigurationManager.AppSettings["EasiClassHost"];
+
+        /// <summary>
+        /// The pop quiz's pages, without a trailing slash, e.g. "http://127.0.0.1:5102".
+        /// </summary>
+        public static string PopQuiz { get; set; } = ConfigurationManager.AppSettings["PopQuizHost"];
     }
 }
