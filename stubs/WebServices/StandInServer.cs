@@ -1,5 +1,5 @@
-// Stand-in for the program's web services: the HTTP server under both of them, answering JSON on
-// 127.0.0.1.
+// Stand-in for the program's web services: the HTTP server under all of them, answering JSON or
+// pages on 127.0.0.1.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -104,9 +104,17 @@ namespace WebServices
 
         protected static void Write(HttpListenerContext context, object body, int statusCode = 200)
         {
-            var bytes = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(body));
+            WriteText(context, JsonConvert.SerializeObject(body), "application/json; charset=utf-8", statusCode);
+        }
+
+        /// <summary>
+        /// Answers the text in UTF-8 with the content type, e.g. "text/html; charset=utf-8".
+        /// </summary>
+        protected static void WriteText(HttpListenerContext context, string text, string contentType, int statusCode = 200)
+        {
+            var bytes = Encoding.UTF8.GetBytes(text);
             context.Response.StatusCode = statusCode;
-            context.Response.ContentType = "application/json; charset=utf-8";
+            context.Response.ContentType = contentType;
             context.Response.ContentLength64 = bytes.Length;
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
         }
