@@ -619,7 +619,10 @@ int HXSim_Hold(int hold)
     callback = dev.callback;
     strcpy(json, dev.held);
     if (!hold)
+    {
         dev.held_count = 0;
+        dev.held[0] = '\0';
+    }
     pthread_mutex_unlock(&lock);
     if (count == 0 || callback == NULL)
         return 0;
