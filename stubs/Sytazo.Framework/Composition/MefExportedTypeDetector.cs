@@ -49,10 +49,11 @@ namespace Sytazo.Composition
             {
                 // Reading the members' types and attributes loads what they name.
                 const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+                MethodInfo[] methods = type.GetMethods(all);
                 type.GetFields(all).Select(f => f.FieldType)
                     .Concat(type.GetProperties(all).Select(p => p.PropertyType))
-                    .Concat(type.GetMethods(all).Select(m => m.ReturnType))
-                    .Concat(type.GetMethods(all).Concat<MethodBase>(type.GetConstructors(all)).SelectMany(m => m.GetParameters()).Select(p => p.ParameterType))
+                    .Concat(methods.Select(m => m.ReturnType))
+                    .Concat(methods.Concat<MethodBase>(type.GetConstructors(all)).SelectMany(m => m.GetParameters()).Select(p => p.ParameterType))
                     .ToList();
                 foreach (MemberInfo member in type.GetMembers(all))
                 {
