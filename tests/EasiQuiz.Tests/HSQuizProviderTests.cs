@@ -207,6 +207,23 @@ namespace EasiQuiz.Tests
 
             Assert.Empty(_answers);
         }
+
+        [Fact]
+        public void ExitAfterUnplugging_ReleasesNothingTwice_AndAfterReopeningReleasesAgain()
+        {
+            var log = new List<string>();
+            _provider.OnLog(log.Add);
+            Connect();
+
+            HSReceiver.SetPresent(false);
+            _provider.Exit();
+            Assert.DoesNotContain(log, l => l.EndsWith("Error"));
+
+            HSReceiver.SetPresent(true);
+            _provider.Init();
+            _provider.Exit();
+            Assert.False(_provider.StartSingleChoice(1));
+        }
     }
 
     [Collection("HS receiver")]

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Text;
 
@@ -46,7 +45,7 @@ namespace Sytazo.Quiz.HS
         /// <param name="tagIdList"></param>
         /// <returns></returns>
         [DllImport(DllName, CallingConvention = CallingConvention.StdCall)]
-        internal static extern int HX_GetWhitelist(IList<long> tagIdList);
+        internal static extern int HX_GetWhitelist([Out] long[] tagIdList);
 
         #endregion
 
@@ -68,10 +67,11 @@ namespace Sytazo.Quiz.HS
 
         /// <summary>
         /// A managed class passed to native code is marshalled by reference as a sequential-layout
-        /// struct, so the field order here must match the native layout.
+        /// struct, so the field order here must match the native layout; [In, Out] copies the
+        /// fields the native side fills back into it.
         /// </summary>
         [DllImport(DllName, CallingConvention = CallingConvention.StdCall)]
-        internal static extern int HX_GetDeviceStatus(DeviceStatus deviceStatus);
+        internal static extern int HX_GetDeviceStatus([In, Out] DeviceStatus deviceStatus);
 
         /// <summary>
         /// 测试高密度并发工作

@@ -1,8 +1,11 @@
+using System.Runtime.InteropServices;
+
 namespace Sytazo.Quiz.HS
 {
     /// <summary>
     /// Status reported by the collector device.
     /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
     public class DeviceStatus
     {
         public bool WhitelistStatus { get; set; }

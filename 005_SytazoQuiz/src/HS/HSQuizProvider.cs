@@ -28,8 +28,9 @@ namespace Sytazo.Quiz.HS
         /// </summary>
         private int _retryTimes = 3;
         /// <summary>
-        /// Guards HX_Release in Exit so a second Exit does not release again; the unplug path in
-        /// CallbackFun releases without setting it.
+        /// Guards HX_CloseDevice and HX_Release in Exit so a second Exit, or an Exit after the
+        /// unplug path in CallbackFun released the device, does not release again; a successful
+        /// HX_Init clears it.
         /// </summary>
         private bool _isRelease;
         /// <summary>
@@ -57,6 +58,7 @@ namespace Sytazo.Quiz.HS
                 _onBusinessConnection?.Invoke(false);
                 return;
             }
+            _isRelease = false;
             // The native side fills this buffer with device names separated by ';', so its
             // capacity bounds how many names fit.
             StringBuilder devices = new StringBuilder(256);
@@ -107,9 +109,9 @@ namespace Sytazo.Quiz.HS
         {
             // Stops any running round before closing, without retry and ignoring the result.
             AnswersCollection.HX_Stop();
-            DoWithRetry(AnswersCollection.HX_CloseDevice, "CloseDevice");
             if (!_isRelease)
             {
+                DoWithRetry(AnswersCollection.HX_CloseDevice, "CloseDevice");
                 DoWithRetry(AnswersCollection.HX_Release, "Release");
                 _isRelease = true;
             }
@@ -409,13 +411,14 @@ namespace Sytazo.Quiz.HS
         /// </summary>
         private void CallbackFun(int iDevice, AnswersCollection.CallbackMsg msg, int param1, string param2)
         {
-            // On unplug the device is torn down at once; _isRelease stays false, so a later Exit
-            // calls HX_Release again.
+            // On unplug the device is torn down at once; _isRelease is set, so a later Exit
+            // does not close or release it again.
             if (msg == AnswersCollection.CallbackMsg.Pulledout)
             {
                 AnswersCollection.HX_Stop();
                 AnswersCollection.HX_CloseDevice();
                 AnswersCollection.HX_Release();
+                _isRelease = true;
             }
             switch (msg)
             {

@@ -58,7 +58,7 @@ namespace Sytazo.Quiz.SunVote
 
         /// <summary>
         /// If creating the COM objects fails, the bundled x86 DLL is registered elevated through
-        /// regsvr32 and creation is tried once more. A second failure leaves the fields null.
+        /// regsvr32 and creation is tried once more. A second failure is thrown to the caller.
         /// </summary>
         private void InitSunVoteQuizManager()
         {
@@ -89,7 +89,7 @@ namespace Sytazo.Quiz.SunVote
                 }
                 catch (Exception)
                 {
-                    return;
+                    throw;
                 }
             }
         }
