@@ -184,8 +184,9 @@ namespace Sytazo.EasiQuiz.UI
                 }
             });
 
-            // If no image exists at either path, the request is not cached at all.
-            if (!File.Exists(request.QuestionPath))
+            // A request with a picture is not cached at all if no image exists at either path; one
+            // without a picture is cached without it.
+            if (request.QuestionPath != null && !File.Exists(request.QuestionPath))
             {
                 return;
             }

@@ -115,6 +115,14 @@ namespace Sytazo.EasiQuiz.UI
                 return false;
             }
 
+            // Without a picture there is nothing to upload, and the answer is posted with an empty
+            // image URL.
+            if (request.QuestionPath == null)
+            {
+                request.ImgUrl = "";
+                return (await PostAsync<PostStudentAnswerResponse>(request)).Success;
+            }
+
             // The picture is uploaded first because its returned URL has to be in ImgUrl before
             // the answer is posted.
             var response = await GetAsync<GetPictureUploadAddressResponse>(new GetPictureUploadAddressRequest());
@@ -217,8 +225,9 @@ namespace Sytazo.EasiQuiz.UI
                 Log.Info(requestException);
                 return string.Empty;
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                Log.Error(e);
                 return string.Empty;
             }
         }

@@ -130,6 +130,29 @@ namespace EasiQuiz.Tests
         }
 
         [Fact]
+        public async Task RoundsWithoutAPictureArePostedOrCachedWithoutOne()
+        {
+            var reporter = await ReporterOfClass1();
+            var round = Round("2", "A");
+            round.PicturePathList.Clear();
+
+            await reporter.ReportQuizAsync(round);
+            var posted = Assert.Single(_collector.Answers);
+            _collector.Stop();
+            await reporter.ReportQuizAsync(round);
+            _collector = StartCollector(_collector.Port);
+            reporter.FlushCacheData();
+            for (var i = 0; i < 100 && _collector.Answers.Count == 0; i++)
+            {
+                Thread.Sleep(50);
+            }
+
+            Assert.Equal("", (string)posted["ImgUrl"]);
+            Assert.Equal("", (string)Assert.Single(_collector.Answers)["ImgUrl"]);
+            Assert.Empty(_collector.Pictures);
+        }
+
+        [Fact]
         public async Task APostThatFailsIsCachedAndSentByTheNextFlushThenRemoved()
         {
             var reporter = await ReporterOfClass1();
