@@ -26,13 +26,12 @@ namespace Sytazo.EasiQuiz.UI
 
         public async Task ReportQuizAsync(QuizReportItem reportItem)
         {
-            // The loop returns on the first reporter that is not ready, so no later reporter gets
-            // this report even if it is ready.
+            // A reporter that is not ready is skipped; the later ones still get this report.
             foreach (var reporter in _quizReporters)
             {
                 if (!reporter.IsReady)
                 {
-                    return;
+                    continue;
                 }
                 await reporter.ReportQuizAsync(reportItem);
             }
@@ -44,7 +43,7 @@ namespace Sytazo.EasiQuiz.UI
             {
                 if (!reporter.IsReady)
                 {
-                    return;
+                    continue;
                 }
                 await reporter.ReportAssessmentAsync(reportItem);
             }
@@ -56,7 +55,7 @@ namespace Sytazo.EasiQuiz.UI
             {
                 if (!reporter.IsReady)
                 {
-                    return;
+                    continue;
                 }
                 await reporter.ReportTestDatasAsync(reportItem);
             }

@@ -116,6 +116,26 @@ namespace EasiQuiz.Tests
         }
 
         [Fact]
+        public async Task AReporterThatIsNotReadyIsSkippedAndTheLaterOnesStillGetTheReports()
+        {
+            var localReporter = new LoaclQuizReporter(_folder);
+            // The collector's reporter is not ready while no class is chosen.
+            IQuizReporter reporter = new EasiNoteQuizReporter(new EasiCareQuizReporter(), localReporter);
+            string report = null;
+            localReporter.OnGenerateReport += path => report = path;
+
+            await reporter.ReportQuizAsync(new QuizReportItem { InteractionType = QuizType.Single });
+            await reporter.ReportAssessmentAsync(new AssessmentReportItem());
+            await reporter.ReportTestDatasAsync(new TestDatasReportItem());
+            localReporter.GenerateReport();
+
+            var html = File.ReadAllText(report);
+            Assert.Contains("<h2>1. 单选题</h2>", html);
+            Assert.Contains("<h2>2. 评价</h2>", html);
+            Assert.Contains("<h2>3. 测验</h2>", html);
+        }
+
+        [Fact]
         public void AReportThatCannotBeWrittenYieldsTheEmptyQrCodeUri()
         {
             // A file stands where the report's folder should be.
