@@ -102,6 +102,8 @@ namespace Sytazo.EasiQuiz.UI
                         {
                             QuizWindowManager.Close();
                         }
+                        // A retry still running stops with the receiver.
+                        _timer?.Stop();
                         Container.Current.Get<IQuizServiceManager>().HsQuizService.Exit();
                         var quizServiceManager = Container.Current.Get<IQuizServiceManager>();
                         quizServiceManager.CurrentMode = Mode.StandAlone;
@@ -128,7 +130,8 @@ namespace Sytazo.EasiQuiz.UI
             var times = 0;
             _timer.Tick += ((se, eventArgs) =>
             {
-                // The timer also stops quietly as soon as the service reports ready.
+                // The timer also stops quietly as soon as the service reports ready. Each timer
+                // stops itself, not the one a later insertion started.
                 if (QuizStateManager.IsQuizReady || times > 3)
                 {
                     if (times > 3)
@@ -136,7 +139,7 @@ namespace Sytazo.EasiQuiz.UI
                         CommandContainer.Send(new QuizErrorMessage { Code = 1 });
                         Log.Error("[HSQuiz Init]Have Try three Times,But Still Error!");
                     }
-                    _timer.Stop();
+                    ((DispatcherTimer)se).Stop();
                     return;
                 }
                 Container.Current.Get<IQuizServiceManager>().HsQuizService.Init();

@@ -27,7 +27,11 @@ namespace Sytazo.EasiQuiz.UI
             {"G", 9.68},
             {"H", 8.07},
             {"I", 7.26},
-            {"J", 6.45}
+            {"J", 6.45},
+            {"K", 5.86},
+            {"L", 5.38},
+            {"M", 4.96},
+            {"N", 4.61}
         }; 
         #endregion
 
@@ -75,8 +79,8 @@ namespace Sytazo.EasiQuiz.UI
             // of "F" gives "ABCDEF".
             var allOptionStr = AllOptions.Substring(0, AllOptions.IndexOf(maxOption, StringComparison.Ordinal) + 1);
 
-            // Bar width shrinks as more options are shown so the bars still fit the chart. The
-            // lookup throws for a maximum option with no entry in the width table.
+            // Bar width shrinks as more options are shown so the bars still fit the chart; the
+            // width table has an entry for every maximum from D to N.
             DataPointWidth = _optionDataPointWidthMapping[maxOption];
             // One bar per visible option. The height is the number of users whose raw answer
             // string contains that letter, so a multi-choice answer adds to several bars.

@@ -3,11 +3,12 @@ using System.Diagnostics;
 using System.IO;
 using Sytazo.Composition;
 using Sytazo.EasiNote.Utils;
+using Sytazo.IO;
 using Sytazo.Windows.Localization;
 
 namespace Sytazo.EasiQuiz.UI
 {
-    internal class ReportViewModel : PropertyChangeNotification
+    internal class ReportViewModel : PropertyChangeNotification, IDisposable
     {
         #region 字段
 
@@ -36,10 +37,11 @@ namespace Sytazo.EasiQuiz.UI
                 // An existing report with the same name is replaced.
                 File.Copy(_localReportPicturePath, reportPicturePath, overwrite: true);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Any failure in creating the folder or copying the file ends the method quietly,
-                // and Explorer is not opened.
+                // Any failure in creating the folder or copying the file is logged and ends the
+                // method, and Explorer is not opened.
+                Log.Error("保存课堂报告失败", ex);
                 return;
             }
             Process.Start("Explorer.exe", "/select," + reportPicturePath);
@@ -119,8 +121,8 @@ namespace Sytazo.EasiQuiz.UI
         {
             _isFailed = false;
             _isGenerateQrCodeCompleted = false;
-            // The reporter comes from the container and outlives this view model. The finalizer
-            // detaches the handlers.
+            // The reporter comes from the container and outlives this view model. Dispose, called
+            // when the window closes, detaches the handlers.
             _localQuizReporter = Container.Current.Get<ILocalQuizReporter>();
             _localQuizReporter.OnGenerateReport += OnGenerateReport;
             _localQuizReporter.OnGenerateQrCode += OnGenerateQrCode;
@@ -128,7 +130,7 @@ namespace Sytazo.EasiQuiz.UI
             _isAnswered = ChoiseController.IsAnswered;
         }
 
-        ~ReportViewModel()
+        public void Dispose()
         {
             _localQuizReporter.OnGenerateReport -= OnGenerateReport;
             _localQuizReporter.OnGenerateQrCode -= OnGenerateQrCode;

@@ -43,7 +43,7 @@ namespace Sytazo.EasiQuiz.UI
             _localQuizReporter = Composition.Container.Current.Get<ILocalQuizReporter>();
             // The event can be raised off the UI thread, so the visibility change is marshalled
             // through the dispatcher; a null or empty string hides the text block.
-            _localQuizReporter.OnGenerateQrCode += s =>
+            Action<string> onGenerateQrCode = s =>
             {
                 Application.Current.Dispatcher.Invoke(() =>
                 {
@@ -57,6 +57,13 @@ namespace Sytazo.EasiQuiz.UI
                     }
 
                 });
+            };
+            _localQuizReporter.OnGenerateQrCode += onGenerateQrCode;
+            // A closed window leaves the reporter, which outlives it.
+            Closed += (s, e) =>
+            {
+                _localQuizReporter.OnGenerateQrCode -= onGenerateQrCode;
+                _viewModel.Dispose();
             };
             // Generation runs on a worker thread after a 500 ms pause, so the window is already
             // loaded and painted before the report work starts.

@@ -18,7 +18,7 @@ namespace Sytazo.EasiQuiz.UI
     public class VirtualQuizProvider : IQuizProvider
     {
         // 学生列表从中获取学生姓名
-        private static List<Students> _students;
+        private static List<Students> _students = new List<Students>();
         public IList<QuizClient> Clients { get; private set; } = new List<QuizClient>();
         public IList<QuizClient> NewClients { get; set; } = new List<QuizClient>();
 
@@ -400,8 +400,8 @@ namespace Sytazo.EasiQuiz.UI
         }
 
         /// <summary>
-        /// Ids are matched ignoring case; returns null when no student matches. _students must
-        /// already be set by a class info message before this is called.
+        /// Ids are matched ignoring case; returns null when no student matches, as before any class
+        /// info message has set _students.
         /// </summary>
         private static string GetStudentName(string id)
         {

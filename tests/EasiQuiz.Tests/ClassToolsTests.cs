@@ -105,6 +105,20 @@ namespace EasiQuiz.Tests
         }
 
         [Fact]
+        public void AClosedWindowsViewModelNoLongerFollowsTheReporter()
+        {
+            var closed = new ReportViewModel();
+            closed.Dispose();
+            var open = new ReportViewModel();
+
+            open.GenerateReport();
+
+            Assert.True(open.IsGenerateQrCodeCompleted);
+            Assert.False(closed.IsGenerateQrCodeCompleted);
+            Assert.False(closed.IsSaveToLocalEnabled);
+        }
+
+        [Fact]
         public void AFailedQrCodeAsksForARetryAndKeepsTheLastCode()
         {
             var viewModel = new ReportViewModel();
