@@ -266,9 +266,13 @@ namespace Sytazo.EasiQuiz.UI
 
         public void AddPictureToPaste(string filePath)
         {
-            // The bitmap is loaded from file; a missing or invalid file throws here.
-            var dobj = new System.Windows.Forms.DataObject(System.Windows.DataFormats.Bitmap, new Bitmap(filePath));
-            ClipboardHelper.SetDataObject(dobj, 3);
+            // The bitmap is loaded from file; a missing or invalid file throws here. The clipboard
+            // keeps a copy, so the bitmap and its file are released at once.
+            using (var bitmap = new Bitmap(filePath))
+            {
+                var dobj = new System.Windows.Forms.DataObject(System.Windows.DataFormats.Bitmap, bitmap);
+                ClipboardHelper.SetDataObject(dobj, 3);
+            }
         }
 
         /// <summary>

@@ -91,12 +91,16 @@ namespace Sytazo.EasiQuiz.UI
             var scaleYStoryboard = (Storyboard) FindResource("ScaleYStoryboard");
             var averageScaleXStoryboard = (Storyboard) FindResource("AverageScaleXStoryboard");
             var averageScaleYStoryboard = (Storyboard) FindResource("AverageScaleYStoryboard");
-            scaleXStoryboard.Completed += (s, args) =>
+            // The storyboard is shared by every selection, so the handler removes itself.
+            EventHandler onScaleXCompleted = null;
+            onScaleXCompleted = (s, args) =>
             {
+                scaleXStoryboard.Completed -= onScaleXCompleted;
                 AverageTextBlock.Visibility = Visibility.Visible;
                 averageScaleXStoryboard.Begin();
                 averageScaleYStoryboard.Begin();
             };
+            scaleXStoryboard.Completed += onScaleXCompleted;
             scaleXStoryboard.Begin();
             scaleYStoryboard.Begin();
             _dispatcherTimer.Interval = new TimeSpan(0, 0, 2);

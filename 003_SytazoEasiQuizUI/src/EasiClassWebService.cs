@@ -11,7 +11,7 @@ namespace Sytazo.EasiQuiz.UI
         private const string AppCode = "x-app-code";
         private const string AppVersion = "x-app-version";
         private const string Token = "x-auth-token";
-        private const string EasiClassHost = "http://student.example/";
+        private const string EasiClassHost = "https://student.example/";
 
         public EasiClassWebService() 
         {

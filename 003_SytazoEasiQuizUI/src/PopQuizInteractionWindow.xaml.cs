@@ -227,7 +227,8 @@ namespace Sytazo.EasiQuiz.UI
         {
             OverviewControl.Visibility = Visibility.Collapsed;
             AnswerDetailControlBrowser.Visibility = Visibility.Visible;
-            // The detail page is loaded once; after that, toggling only changes visibility.
+            // The detail page is loaded once, from the first check on; after that, toggling only
+            // changes visibility.
             if (!_isDetailLoaded)
             {
                 // first time to got answerdetail we should set viewmodel and data to js method.
@@ -241,9 +242,9 @@ namespace Sytazo.EasiQuiz.UI
                     var content = JsonConvert.SerializeObject(vm);
                     AnswerDetailControlBrowser.InvokeJsMethod("init", content);
                     AnswerDetailControlBrowser.InvokeJsMethod("inittitle", _quizData.Title);
-                    _isDetailLoaded = true;
                 };
                 AnswerDetailControlBrowser.Navigate($"{WebServiceHosts.PopQuiz ?? "https://notes.example"}{_quizData.AnswerUrl}");
+                _isDetailLoaded = true;
             }
         }
 

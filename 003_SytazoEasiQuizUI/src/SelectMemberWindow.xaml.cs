@@ -44,7 +44,8 @@ namespace Sytazo.EasiQuiz.UI
             }
             // Finds the client whose Id matches the event sender by comparing both as strings,
             // passes only its name, then closes even when no client matches.
-            Sytazo.Composition.Container.Current.Get<Sytazo.EventAggregator.EventAggregator>().Subscribe(AssessController.AssessmentClient, (s, e) =>
+            var eventAggregator = Sytazo.Composition.Container.Current.Get<Sytazo.EventAggregator.EventAggregator>();
+            EventHandler onAssessmentClient = (s, e) =>
             {
                 foreach (var user in Sytazo.Composition.Container.Current.Get<IQuizServiceManager>().Clients)
                 {
@@ -60,11 +61,19 @@ namespace Sytazo.EasiQuiz.UI
                 }
 
                 Close();
-            });
-            Sytazo.Composition.Container.Current.Get<Sytazo.EventAggregator.EventAggregator>().Subscribe(AssessController.AssessmentClose, (s, e) =>
+            };
+            EventHandler onAssessmentClose = (s, e) =>
             {
                 Close();
-            });
+            };
+            eventAggregator.Subscribe(AssessController.AssessmentClient, onAssessmentClient);
+            eventAggregator.Subscribe(AssessController.AssessmentClose, onAssessmentClose);
+            // A closed window stops listening, so it no longer selects or closes.
+            Closed += (s, e) =>
+            {
+                eventAggregator.Unsubscribe(AssessController.AssessmentClient, onAssessmentClient);
+                eventAggregator.Unsubscribe(AssessController.AssessmentClose, onAssessmentClose);
+            };
         }
 
         /// <summary>

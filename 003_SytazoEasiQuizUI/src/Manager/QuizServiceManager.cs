@@ -60,14 +60,16 @@ namespace Sytazo.EasiQuiz.UI.Manager
         }
 
         /// <summary>
-        /// Only the HS service is shut down, and only while in HsQuiz mode.
+        /// The HS service is shut down while in HsQuiz mode or whenever Init would have initialised
+        /// it (a base station is found); the EasiClass service is always shut down.
         /// </summary>
         public void Exit()
         {
-            if (CurrentMode == Mode.HsQuiz)
+            if (CurrentMode == Mode.HsQuiz || QuizModule.TrySearchBase())
             {
                 HsQuizService.Exit();
             }
+            EasiClassQuizService.Exit();
         }
 
         /// <summary>

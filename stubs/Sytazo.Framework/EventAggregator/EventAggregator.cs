@@ -31,6 +31,20 @@ namespace Sytazo.EventAggregator
         }
 
         /// <summary>
+        /// Removes a handler added for the key; one that was not added is ignored.
+        /// </summary>
+        public void Unsubscribe(string key, EventHandler handler)
+        {
+            lock (_sync)
+            {
+                if (_handlers.TryGetValue(key, out var list))
+                {
+                    list.Remove(handler);
+                }
+            }
+        }
+
+        /// <summary>
         /// Calls the key's handlers with the given sender; a key nobody subscribed to does nothing.
         /// </summary>
         public void Publish(string key, object sender = null)
