@@ -375,9 +375,9 @@ namespace Sytazo.EasiQuiz.Business
         /// </summary>
         public const string EditingElementContextMenuHyperlink = "Editing_Element_ContextMenu_Hyperlink";
         /// <summary>
-        /// 编辑-元素右键菜单-通用-蒙层（接口：Editing_Element_Common_Mask ）
+        /// 编辑-元素右键菜单-通用-蒙层（接口：Editing_Element_Common_Mask）
         /// </summary>
-        public const string EditingElementCommonMask = "Editing_Element_Common_Mask ";
+        public const string EditingElementCommonMask = "Editing_Element_Common_Mask";
         /// <summary>
         /// 编辑-元素右键菜单-通用-解除蒙层（接口：Editing_Element_Common_Unmask）
         /// </summary>

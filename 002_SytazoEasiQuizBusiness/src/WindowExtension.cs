@@ -99,13 +99,15 @@ namespace Sytazo.EasiQuiz.Business
 
             var rect = new Rect(window.Left, window.Top, window.Width, window.Height);
             var info = new Tuple<bool, WindowState, Rect>(window.ShowInTaskbar, window.WindowState, rect);
-            var handle = window.GetHandle();
+            // The native window is created now if it was never shown, so the entry is keyed by
+            // the handle IsHidden and ShowInside will see.
+            var handle = new WindowInteropHelper(window).EnsureHandle();
             if (WindowHandleAndInfoMapping.ContainsKey(handle))
             {
-                // Stored bounds are only replaced while the window is not already fully
-                // off-screen, so a second hide does not overwrite the original position with the
-                // off-screen one.
-                if (rect.BottomRight.Y >= 0 || rect.BottomRight.X >= 0)
+                // Stored bounds are only replaced while the window's bottom-right corner is not
+                // off-screen to the left or top, so a second hide does not overwrite the original
+                // position with the off-screen one.
+                if (rect.BottomRight.Y >= 0 && rect.BottomRight.X >= 0)
                 {
                     WindowHandleAndInfoMapping[handle] = info;
                 }
