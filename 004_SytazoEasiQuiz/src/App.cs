@@ -53,11 +53,19 @@ namespace Sytazo.EasiQuiz
         {
             KillOtherInstances();
 
-            GetApplicationStartArgs(e);
+            // After malformed arguments or unusable ports the message is shown and shutdown is
+            // requested, and nothing more starts.
+            if (!GetApplicationStartArgs(e))
+            {
+                return;
+            }
 
             // Must follow GetApplicationStartArgs, because the ports are read from what the parser
             // stored.
-            GetPorts();
+            if (!GetPorts())
+            {
+                return;
+            }
 
             base.OnStartup(e);
 
@@ -94,7 +102,7 @@ namespace Sytazo.EasiQuiz
             });
         }
 
-        private void GetApplicationStartArgs(StartupEventArgs e)
+        private bool GetApplicationStartArgs(StartupEventArgs e)
         {
             if (e.Args.Length != 0)
             {
@@ -108,11 +116,13 @@ namespace Sytazo.EasiQuiz
                     ShowRemindMessageBox("参数格式错误！");
 
                     Current?.Shutdown();
+                    return false;
                 }
             }
+            return true;
         }
 
-        private void GetPorts()
+        private bool GetPorts()
         {
             IList<string> ports = ArgumentParserUtil.Get("port");
             if ((ports == null || ports.Count == 0))
@@ -120,7 +130,7 @@ namespace Sytazo.EasiQuiz
                 ShowRemindMessageBox("请提供连接的端口！");
 
                 Current?.Shutdown();
-                return;
+                return false;
             }
 
             // StringToInt has already shown the error, so no second message is shown.
@@ -128,9 +138,11 @@ namespace Sytazo.EasiQuiz
             if (_ports.Count == 0)
             {
                 Current?.Shutdown();
+                return false;
             }
 
             GlobalValues.Potrs = _ports;
+            return true;
         }
 
         /// <summary>
