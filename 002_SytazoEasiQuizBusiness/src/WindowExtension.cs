@@ -67,10 +67,14 @@ namespace Sytazo.EasiQuiz.Business
             WindowPositionChanged?.Invoke(sender, e);
         }
 
+        /// <summary>
+        /// The native window is created if it was never shown, so a window hidden before it was
+        /// ever shown is keyed by the handle it keeps.
+        /// </summary>
         private static IntPtr GetHandle(this Window window)
         {
             var windowInteropHelper = new WindowInteropHelper(window);
-            return windowInteropHelper.Handle;
+            return windowInteropHelper.EnsureHandle();
         }
 
         private static void HideWindow_LocationChanged(object sender, EventArgs e)
@@ -99,9 +103,7 @@ namespace Sytazo.EasiQuiz.Business
 
             var rect = new Rect(window.Left, window.Top, window.Width, window.Height);
             var info = new Tuple<bool, WindowState, Rect>(window.ShowInTaskbar, window.WindowState, rect);
-            // The native window is created now if it was never shown, so the entry is keyed by
-            // the handle IsHidden and ShowInside will see.
-            var handle = new WindowInteropHelper(window).EnsureHandle();
+            var handle = window.GetHandle();
             if (WindowHandleAndInfoMapping.ContainsKey(handle))
             {
                 // Stored bounds are only replaced while the window's bottom-right corner is not
