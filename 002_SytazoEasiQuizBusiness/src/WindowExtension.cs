@@ -18,7 +18,7 @@ namespace Sytazo.EasiQuiz.Business
             new Dictionary<IntPtr, Tuple<bool, WindowState, Rect>>();
 
         /// <summary>
-        /// A window with no entry is treated as ScreenMiddle, and entries are never removed.
+        /// A window with no entry is treated as ScreenMiddle, and its entry is removed when it closes.
         /// </summary>
         private static readonly Dictionary<Window, WindowPosition> WindowPositions =
             new Dictionary<Window, WindowPosition>();
@@ -51,6 +51,7 @@ namespace Sytazo.EasiQuiz.Business
                 // never gets a duplicate subscription.
                 window.LocationChanged -= HideWindow_LocationChanged;
                 window.LocationChanged += HideWindow_LocationChanged;
+                window.Closed += Window_Closed;
                 WindowPositions.Add(window, position);
             }
 
@@ -87,6 +88,14 @@ namespace Sytazo.EasiQuiz.Business
             // layout or user moves cannot reveal it.
             if (window.GetShowPosition() == WindowPosition.SideHalfHideLeft)
                 window.MoveOutside();
+        }
+
+        private static void Window_Closed(object sender, EventArgs e)
+        {
+            var window = (Window)sender;
+            window.LocationChanged -= HideWindow_LocationChanged;
+            window.Closed -= Window_Closed;
+            WindowPositions.Remove(window);
         }
 
         private static void MoveOutside(this Window window)

@@ -20,7 +20,7 @@ namespace Sytazo.Quiz.HS
         /// <param name="minor"></param>
         /// <returns></returns>
         [DllImport(DllName, CallingConvention = CallingConvention.StdCall)]
-        internal static extern int HX_GetFirmwareVer(string major, string minor);
+        internal static extern int HX_GetFirmwareVer(StringBuilder major, StringBuilder minor);
 
         /// <summary>
         /// 查询答题器中间件版本
@@ -29,7 +29,7 @@ namespace Sytazo.Quiz.HS
         /// <param name="minor"></param>
         /// <returns></returns>
         [DllImport(DllName, CallingConvention = CallingConvention.StdCall)]
-        internal static extern int HX_GetMiddlewareVer(string major, string minor);
+        internal static extern int HX_GetMiddlewareVer(StringBuilder major, StringBuilder minor);
 
         /// <summary>
         /// 从白名单中移除
