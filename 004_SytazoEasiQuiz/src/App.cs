@@ -41,9 +41,9 @@ namespace Sytazo.EasiQuiz
 
         private void OnDispatcherUnhandledException(object sender,DispatcherUnhandledExceptionEventArgs dispatcherUnhandledExceptionEventArgs)
         {
-            var s = dispatcherUnhandledExceptionEventArgs.Exception.Message + "\n详细信息\n" + dispatcherUnhandledExceptionEventArgs.Exception.StackTrace;
-            MessageBox.Show(s, "UnhandledException");
-            Log.Error(s);
+            var message = dispatcherUnhandledExceptionEventArgs.Exception.Message + "\n详细信息\n" + dispatcherUnhandledExceptionEventArgs.Exception.StackTrace;
+            MessageBox.Show(message, "UnhandledException");
+            Log.Error(message);
             // Marking it handled keeps the application running after any unhandled dispatcher
             // exception.
             dispatcherUnhandledExceptionEventArgs.Handled = true;
@@ -125,7 +125,7 @@ namespace Sytazo.EasiQuiz
         private bool GetPorts()
         {
             IList<string> ports = ArgumentParserUtil.Get("port");
-            if ((ports == null || ports.Count == 0))
+            if (ports == null || ports.Count == 0)
             {
                 ShowRemindMessageBox("请提供连接的端口！");
 
@@ -134,14 +134,14 @@ namespace Sytazo.EasiQuiz
             }
 
             // StringToInt has already shown the error, so no second message is shown.
-            IList<int> _ports = StringToInt(ports);
-            if (_ports.Count == 0)
+            IList<int> portNumbers = StringToInt(ports);
+            if (portNumbers.Count == 0)
             {
                 Current?.Shutdown();
                 return false;
             }
 
-            GlobalValues.Potrs = _ports;
+            GlobalValues.Ports = portNumbers;
             return true;
         }
 
@@ -205,9 +205,8 @@ namespace Sytazo.EasiQuiz
 
         private void Launch()
         {
-            var mw = new MainWindow();
             // Must be set before RegisterEvent and HideMainWindow, which both act on MainWindow.
-            this.MainWindow = mw; 
+            this.MainWindow = new MainWindow();
 
             this.RegisterEvent();
             this.HideMainWindow();
@@ -219,7 +218,7 @@ namespace Sytazo.EasiQuiz
             {
                 // Each Detach is isolated so that one failure does not stop the remaining
                 // extensions from detaching.
-                this.TryExcecute(() => extension.Detach(this));
+                this.TryExecute(() => extension.Detach(this));
             }
 
             base.OnExit(e);
@@ -231,7 +230,7 @@ namespace Sytazo.EasiQuiz
             if(MainWindow != null)
             {
                 MainWindow.Topmost = true;
-                MainWindow?.Activate();
+                MainWindow.Activate();
                 MainWindow.Visibility = Visibility.Hidden;
             }
         }
@@ -273,7 +272,7 @@ namespace Sytazo.EasiQuiz
             }
         }
 
-        private void TryExcecute(Action action)
+        private void TryExecute(Action action)
         {
             try
             {

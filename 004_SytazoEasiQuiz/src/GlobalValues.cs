@@ -10,6 +10,6 @@ namespace Sytazo.EasiQuiz
         /// <summary>
         /// The board's ports to connect to, in the order given.
         /// </summary>
-        public static IList<int> Potrs { get; set; } = new List<int>();
+        public static IList<int> Ports { get; set; } = new List<int>();
     }
 }

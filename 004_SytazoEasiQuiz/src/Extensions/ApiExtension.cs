@@ -9,7 +9,7 @@ namespace Sytazo.EasiQuiz
     {
         public void Attach(App app)
         {
-            QuizCommunication.Connect(GlobalValues.Potrs);
+            QuizCommunication.Connect(GlobalValues.Ports);
         }
 
         public void Detach(App app)
