@@ -2,7 +2,7 @@
  * Stand-in for the HS receiver's vendor library, HS_AnswersCollection.dll.
  *
  * It exports the HX_* calls that Sytazo.Quiz.HS.HSQuizProvider makes through the P/Invoke
- * declarations of HS/AnswersCollection.2.cs, with the C signatures those declarations imply
+ * declarations of HS/AnswersCollection.Receiver.cs, with the C signatures those declarations imply
  * (strings are char*, a .NET bool is a 4-byte int, the callback is
  * void (*)(int iDevice, int msg, int param1, const char *param2)). Every call returns 0 for
  * success and a negative code below for misuse.
