@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Text;
-using Sytazo.Quiz;
 using Newtonsoft.Json;
 
 namespace Sytazo.Quiz.HS
@@ -87,7 +85,7 @@ namespace Sytazo.Quiz.HS
             // Kept in a field so the delegate stays reachable while native code holds the pointer;
             // a local would be garbage-collected and the callback would crash.
             _callbackDelegate = CallbackFun;
-            if (!(DoWithRetry(() => AnswersCollection.HX_SetCallbackAddr(_callbackDelegate), "SetCallbackAddr")))
+            if (!DoWithRetry(() => AnswersCollection.HX_SetCallbackAddr(_callbackDelegate), "SetCallbackAddr"))
             {
                 _onBusinessConnection?.Invoke(false);
                 return;
@@ -151,12 +149,12 @@ namespace Sytazo.Quiz.HS
             // Unlike the start call, the work-mode call here is not retried.
             if (questionNum > 1)
             {
-                if (!DoWithRetry(BusinessMode.ModeMulti | BusinessMode.TypeJudge, questionNum.ToString()))
+                if (!SetWorkMode(BusinessMode.ModeMulti | BusinessMode.TypeJudge, questionNum.ToString()))
                 {
                     return false;
                 }
             }
-            else if (!DoWithRetry(BusinessMode.ModeSingle | BusinessMode.TypeJudge, questionNum.ToString()))
+            else if (!SetWorkMode(BusinessMode.ModeSingle | BusinessMode.TypeJudge, questionNum.ToString()))
             {
                 return false;
             }
@@ -206,12 +204,12 @@ namespace Sytazo.Quiz.HS
             // same value as TypeQuick.
             if (quickNumber > 1)
             {
-                if (!DoWithRetry(BusinessMode.ModeMulti | BusinessMode.TypeMulti | BusinessMode.TypeJudge, quickNumber.ToString()))
+                if (!SetWorkMode(BusinessMode.ModeMulti | BusinessMode.TypeMulti | BusinessMode.TypeJudge, quickNumber.ToString()))
                 {
                     return false;
                 }
             }
-            else if (!DoWithRetry(BusinessMode.ModeSingle | BusinessMode.TypeMulti | BusinessMode.TypeJudge, quickNumber.ToString()))
+            else if (!SetWorkMode(BusinessMode.ModeSingle | BusinessMode.TypeMulti | BusinessMode.TypeJudge, quickNumber.ToString()))
             {
                 return false;
             }
@@ -238,12 +236,12 @@ namespace Sytazo.Quiz.HS
             _currentQuizType = QuizType.Single;
             if (questionNum > 1)
             {
-                if (!DoWithRetry(BusinessMode.ModeMulti, questionNum.ToString()))
+                if (!SetWorkMode(BusinessMode.ModeMulti, questionNum.ToString()))
                 {
                     return false;
                 }
             }
-            else if (!DoWithRetry(BusinessMode.ModeSingle, questionNum.ToString()))
+            else if (!SetWorkMode(BusinessMode.ModeSingle, questionNum.ToString()))
             {
                 return false;
             }
@@ -270,12 +268,12 @@ namespace Sytazo.Quiz.HS
             _currentQuizType = QuizType.Multiple;
             if (questionNum > 1)
             {
-                if (!DoWithRetry(BusinessMode.ModeMulti | BusinessMode.TypeMulti, questionNum.ToString()))
+                if (!SetWorkMode(BusinessMode.ModeMulti | BusinessMode.TypeMulti, questionNum.ToString()))
                 {
                     return false;
                 }
             }
-            else if (!DoWithRetry(BusinessMode.ModeSingle | BusinessMode.TypeMulti, questionNum.ToString()))
+            else if (!SetWorkMode(BusinessMode.ModeSingle | BusinessMode.TypeMulti, questionNum.ToString()))
             {
                 return false;
             }
@@ -307,7 +305,7 @@ namespace Sytazo.Quiz.HS
                 return false;
             }
             string param = SetParam(questions);
-            if (!DoWithRetry(BusinessMode.ModePaper, param))
+            if (!SetWorkMode(BusinessMode.ModePaper, param))
             {
                 return false;
             }
@@ -464,7 +462,7 @@ namespace Sytazo.Quiz.HS
                             switch (_currentQuizType)
                             {
                                 case QuizType.SignIn:
-                                    SingInAnswerhandle(list[i]);
+                                    SignInAnswerhandle(list[i]);
                                     break;
                                 case QuizType.Single:
                                     QuizAnswerhandle(list[i]);
@@ -494,7 +492,7 @@ namespace Sytazo.Quiz.HS
             }
         }
 
-        private void SingInAnswerhandle(AnswerModel answerModel)
+        private void SignInAnswerhandle(AnswerModel answerModel)
         {
             _onReceivedSignIn?.Invoke(new ReveivedSignInEventArgs(GetClientById(answerModel.StudentID)));
         }
@@ -519,7 +517,7 @@ namespace Sytazo.Quiz.HS
         {
             string answer = answerModel.Grade.Trim();
 
-            _onReceivedQuizAnswer?.Invoke(new ReceivedQuizAnswerEventArgs(GetClientById(answerModel.StudentID), Sytazo.Quiz.QuizType.Assessment, answer, "1"));
+            _onReceivedQuizAnswer?.Invoke(new ReceivedQuizAnswerEventArgs(GetClientById(answerModel.StudentID), QuizType.Assessment, answer, "1"));
         }
 
         private void QuickAnswerhandle(AnswerModel answerModel)
@@ -560,13 +558,11 @@ namespace Sytazo.Quiz.HS
         private string SetParam(List<TestPaperAnswerModel> questions)
         {
             StringBuilder param = new StringBuilder();
-            int count = questions.Count;
-            param.Append(count);
+            param.Append(questions.Count);
             param.Append(":");
             foreach (var question in questions)
             {
-                int temp = FormatArg(question.QuestionType, question.QuestionNum);
-                param.Append(temp);
+                param.Append(FormatArg(question.QuestionType, question.QuestionNum));
                 param.Append(",");
             }
             // Drops the trailing comma; the list is non-empty because StartTestPaper rejects zero
@@ -635,9 +631,9 @@ namespace Sytazo.Quiz.HS
         }
 
         /// <summary>
-        /// Despite the name this overload makes a single attempt.
+        /// Makes a single attempt.
         /// </summary>
-        private bool DoWithRetry(BusinessMode businessMode, string param)
+        private bool SetWorkMode(BusinessMode businessMode, string param)
         {
             return AnswersCollection.HX_SetWorkMode(businessMode, param) == 0;
         }
