@@ -23,19 +23,18 @@ namespace Sytazo.Quiz.HS
         public void ChangeClientId(int keyId)
         {
             // Throws OverflowException when keyId is outside 0–255.
-            _hsQuizProvider.StartSetStudentId(Convert.ToByte(Convert.ToInt16(keyId)));
+            _hsQuizProvider.StartSetStudentId(Convert.ToByte(keyId));
         }
 
         public bool StartMatch(string id)
         {
-            string cardId = id;
             bool result = false;
 
             // Tries up to 100 times; a handset already listed keeps failing and uses every
             // attempt.
             for (int i = 0; !result && i < 100; i++)
             {
-                result = _hsQuizProvider.AddToWhiteList(cardId);
+                result = _hsQuizProvider.AddToWhiteList(id);
             }
 
             return result;
