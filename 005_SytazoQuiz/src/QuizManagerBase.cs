@@ -77,8 +77,7 @@ namespace Sytazo.Quiz
 
                 // A file holding JSON null deserializes to null here, and callers that call Remove
                 // or Insert on the result would then throw.
-                var classInfos = JsonConvert.DeserializeObject<IList<ClassClientInfo>>(File.ReadAllText(Path.Combine(_userSetupFilePath, fileName)));
-                return classInfos;
+                return JsonConvert.DeserializeObject<IList<ClassClientInfo>>(File.ReadAllText(Path.Combine(_userSetupFilePath, fileName)));
             }
             catch (Exception)
             {

@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
 using System.Text;
-using System.Xml.Serialization;
 
 namespace Sytazo.Quiz.HS
 {

@@ -6,7 +6,7 @@ namespace Sytazo.Quiz.HS
     /// The low two bits hold the mode, the top two the question type; ModePaper is 0x03 and so
     /// overlaps Single | Multi.
     /// </summary>
-    [FlagsAttribute]
+    [Flags]
     public enum BusinessMode
     {
         /// <summary>
