@@ -32,7 +32,7 @@ namespace Sytazo.Quiz.SunVote
             _choice.Answered += (keyId, keyValue) => RaiseReceivedQuizAnswer(keyId, keyValue, _choiceQuizType);
 
             _quick = new QuickAnswerClass { BaseConnection = _connection };
-            _quick.QuickAnswered += RaiseReveivedQuick;
+            _quick.QuickAnswered += RaiseReceivedQuick;
         }
 
         public bool StartSignIn()

@@ -205,7 +205,7 @@ namespace Sytazo.Quiz.SunVote
             _onReceivedQuizAnswer?.Invoke(new ReceivedQuizAnswerEventArgs(GetClientById(clientId), answerType, answerString));
         }
 
-        private void RaiseReveivedQuick(int clientId, double milliseconds)
+        private void RaiseReceivedQuick(int clientId, double milliseconds)
         {
             if (!ExistClient(clientId))
             {
@@ -237,16 +237,14 @@ namespace Sytazo.Quiz.SunVote
 
         private void OnBaseOnLine(int baseid, int state)
         {
-            var isConnect = state == 1;
-            _onBusinessConnection?.Invoke(isConnect);
+            _onBusinessConnection?.Invoke(state == 1);
             _onLog?.Invoke($"BaseOnLine baseid:{baseid} state:{state}");
         }
 
         private void OnBaseModelInfo(int baseId, int hModel, int hVer, int sVer, string hSerial)
         {
-            var baseIds = baseId.ToString();
             // The reopen runs on a new thread rather than inside the device callback.
-            new Thread(() => { _connection.Open(1, baseIds); }).Start();
+            new Thread(() => { _connection.Open(1, baseId.ToString()); }).Start();
 
             _onLog?.Invoke($"BaseModelInfo baseid:{baseId} hSerial:{hSerial}");
         }

@@ -106,7 +106,7 @@ namespace Sytazo.Quiz.SunVote
             new Thread(() =>
             {
                 _baseManageClass.BaseConnection.Open(1, baseId.ToString());
-                _baseManageClass.StartMatch(int.Parse(baseId.ToString()));
+                _baseManageClass.StartMatch(baseId);
             }).Start();
         }
 
