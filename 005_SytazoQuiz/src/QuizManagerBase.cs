@@ -13,7 +13,7 @@ namespace Sytazo.Quiz
         /// array.
         /// </summary>
         private readonly string fileName = "UserSetup.txt";
-        private readonly string _userSetupFilePath = $"{Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)}/Velsatec/EasiQuizManager";
+        private readonly string _userSetupFolderPath = $"{Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)}/Velsatec/EasiQuizManager";
 
         /// <summary>
         /// The file is read again on each access, so every call reflects the file as it is on disk
@@ -47,11 +47,11 @@ namespace Sytazo.Quiz
 
             // If the folder cannot be created, the save is dropped silently and the caller is not
             // told.
-            if (!Directory.Exists(_userSetupFilePath))
+            if (!Directory.Exists(_userSetupFolderPath))
             {
                 try
                 {
-                    Directory.CreateDirectory(_userSetupFilePath);
+                    Directory.CreateDirectory(_userSetupFolderPath);
                 }
                 catch (IOException)
                 {
@@ -59,7 +59,7 @@ namespace Sytazo.Quiz
                 }
             }
 
-            File.WriteAllText(Path.Combine(_userSetupFilePath, fileName), JsonConvert.SerializeObject(classInfos));
+            File.WriteAllText(Path.Combine(_userSetupFolderPath, fileName), JsonConvert.SerializeObject(classInfos));
         }
 
         /// <summary>
@@ -70,14 +70,14 @@ namespace Sytazo.Quiz
         {
             try
             {
-                if (!File.Exists(Path.Combine(_userSetupFilePath, fileName)))
+                if (!File.Exists(Path.Combine(_userSetupFolderPath, fileName)))
                 {
                     return new List<ClassClientInfo>();
                 }
 
                 // A file holding JSON null deserializes to null here, and callers that call Remove
                 // or Insert on the result would then throw.
-                return JsonConvert.DeserializeObject<IList<ClassClientInfo>>(File.ReadAllText(Path.Combine(_userSetupFilePath, fileName)));
+                return JsonConvert.DeserializeObject<IList<ClassClientInfo>>(File.ReadAllText(Path.Combine(_userSetupFolderPath, fileName)));
             }
             catch (Exception)
             {
@@ -96,7 +96,7 @@ namespace Sytazo.Quiz
             if (classInfo != null)
                 classInfos.Remove(classInfo);
 
-            File.WriteAllText(Path.Combine(_userSetupFilePath, fileName), JsonConvert.SerializeObject(classInfos));
+            File.WriteAllText(Path.Combine(_userSetupFolderPath, fileName), JsonConvert.SerializeObject(classInfos));
         }
     }
 }
