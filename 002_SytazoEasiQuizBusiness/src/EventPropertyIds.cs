@@ -20,10 +20,10 @@ namespace Sytazo.EasiQuiz.Business
         public const string ColorValue = "ColorValue";
         public const string CoursewareTemplateSelecteWay = "CoursewareTemplateSelecteWay";
         /// <summary>
-        /// The odd spellings here and in MoveEQtry are the reported key values. Correcting them
-        /// would start a new property apart from the data already collected.
+        /// The odd spellings of this value and of MoveEntry's are the reported key values. Correcting
+        /// them would start a new property apart from the data already collected.
         /// </summary>
-        public const string CoursewareTemplatEQame = "CoursewareTemplatEQame";
+        public const string CoursewareTemplateName = "CoursewareTemplatEQame";
         public const string ActivityKey = "ActivityKey";
         public const string ActivityId = "ActivityId";
         public const string ActivityMaterialCount = "ActivityMaterialCount";
@@ -50,7 +50,7 @@ namespace Sytazo.EasiQuiz.Business
         public const string VelsatecServiceDetection = "VelsatecService";
         public const string ShareType = "ShareType";
         public const string ExpiredDay = "ExpiredDay";
-        public const string MoveEQtry = "MoveEQtry";
+        public const string MoveEntry = "MoveEQtry";
         public const string MoveResult = "MoveResult";
     }
 }
