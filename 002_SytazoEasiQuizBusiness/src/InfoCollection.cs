@@ -27,11 +27,11 @@ namespace Sytazo.EasiQuiz.Business
         private readonly IEventReporter _eventReporter;
         private readonly IErrorReporter _errorReporter;
         private readonly MyouWebService _myouWebService;
-        private readonly string _noChannelFile;
+        private readonly string _noChannelName;
 
         public InfoCollection()
         {
-            _noChannelFile = "NoChannel";
+            _noChannelName = "NoChannel";
             var webservice = new MyouWebService();
             if (EasiNote.Utils.HardwareRecognizer.IsIwb)
                 webservice.SetAppId("YOUR_IWB_APP_ID");
@@ -50,22 +50,22 @@ namespace Sytazo.EasiQuiz.Business
             // The trace is taken here inside the crash handler, so it describes the handler's own
             // call path rather than the crashed code.
             var sf = new StackTrace(true).GetFrames();
-            string isff = string.Empty;
+            string trace = string.Empty;
             // Frames without a source file contribute only their method signature, so a trace with
             // no symbols still lists the call chain.
             if (sf != null)
-                isff = sf.Aggregate(isff,
+                trace = sf.Aggregate(trace,
                             (current, stackFrame) =>
                                 current +
                                 (stackFrame.GetFileName() == null
                                      ? stackFrame.GetMethod() + Environment.NewLine
                                      : stackFrame.ToString()));
             else
-                isff = "StackFrame is null";
-            MyouService.PostException(new Exception(isff), "Crashed","");
+                trace = "StackFrame is null";
+            MyouService.PostException(new Exception(trace), "Crashed","");
             // The same text is added to the crash list, so it travels with the crash report as
             // well as the posted exception.
-            e.CrashInfoList.Add((isff));
+            e.CrashInfoList.Add(trace);
         }
 
         private string GetChannelName()
@@ -75,12 +75,12 @@ namespace Sytazo.EasiQuiz.Business
             var sParentDirectory = Path.GetDirectoryName(Path.GetDirectoryName(EQ.Path.ApplicationStartupPath));
             if (sParentDirectory == null)
             {
-                return _noChannelFile;
+                return _noChannelName;
             }
             var sPackageFilePath = Path.Combine(sParentDirectory, "app-package.json");
             if (!File.Exists(sPackageFilePath))
             {
-                return _noChannelFile;
+                return _noChannelName;
             }
             try
             {
@@ -92,7 +92,7 @@ namespace Sytazo.EasiQuiz.Business
             catch (Exception ex)
             {
                 Log.Error("Get Channel Info Error", ex);
-                return _noChannelFile;
+                return _noChannelName;
             }
         }
 
@@ -172,7 +172,7 @@ namespace Sytazo.EasiQuiz.Business
                 await _errorReporter.ReportErrorAsync(exception, tips, priority, context);
                 // A "0" is appended to sniffer.txt only after the upload completes without
                 // throwing.
-                File.AppendAllText(Path.Combine(Log.LogFolder, "sniffer.txt"), ("0"));
+                File.AppendAllText(Path.Combine(Log.LogFolder, "sniffer.txt"), "0");
             }
             catch (Exception ex)
             {
@@ -190,7 +190,7 @@ namespace Sytazo.EasiQuiz.Business
                 Log.Error(exception);
                 await _errorReporter.ReportErrorWithAttachmentAsync(exception, tips, priority, properties,
                     attachmentPath);
-                File.AppendAllText(Path.Combine(Log.LogFolder, "sniffer.txt"), ("0"));
+                File.AppendAllText(Path.Combine(Log.LogFolder, "sniffer.txt"), "0");
             }
             catch (Exception ex)
             {
