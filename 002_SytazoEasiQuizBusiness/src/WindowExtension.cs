@@ -137,8 +137,8 @@ namespace Sytazo.EasiQuiz.Business
             window.ShowInTaskbar = false;
             window.ShowActivated = false;
             window.IsEnabled = false;
-            // The window is shown and then hidden, which creates its native window while keeping
-            // it invisible and disabled.
+            // The window is shown and then hidden at once, so it is loaded while it stays
+            // invisible and disabled (GetHandle above has already created its native window).
             window.Show();
             window.Visibility = Visibility.Hidden;
         }
@@ -157,7 +157,7 @@ namespace Sytazo.EasiQuiz.Business
 
             if (window.GetShowPosition() == WindowPosition.EditableMiddle)
             {
-                ActiveEidtWindow(window, false);
+                ActiveEditWindow(window, false);
                 return;
             }
 
@@ -166,7 +166,7 @@ namespace Sytazo.EasiQuiz.Business
             window.Left = 0;
             window.Top = 0;
             window.WindowState = WindowState.Maximized;
-            ActiveEidtWindow(window, true);
+            ActiveEditWindow(window, true);
         }
 
         public static void ShowInside(this Window window)
@@ -174,7 +174,7 @@ namespace Sytazo.EasiQuiz.Business
             ShowInside(window, false);
         }
 
-        private static void ActiveEidtWindow(Window window, bool needRefresh)
+        private static void ActiveEditWindow(Window window, bool needRefresh)
         {
             window.ShowInTaskbar = true;
             window.ShowActivated = true;
