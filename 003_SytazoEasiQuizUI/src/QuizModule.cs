@@ -31,7 +31,7 @@ namespace Sytazo.EasiQuiz.UI
 			Container.Current.Set<IQuizServiceManager>(quizServiceManager);
             quizServiceManager.Init();
             // 本地抢答
-            var localQuizReporter = new LoaclQuizReporter();
+            var localQuizReporter = new LocalQuizReporter();
             Container.Current.Set<ILocalQuizReporter>(localQuizReporter);
             // 平台聚合
             // 班级记录服务

@@ -91,7 +91,7 @@ namespace EasiQuiz.Tests
         [Fact]
         public async Task ReportedRoundsMakeTheClassReportAndAQrCodeOfItsAddress()
         {
-            var localReporter = new LoaclQuizReporter(_folder);
+            var localReporter = new LocalQuizReporter(_folder);
             // Joined as QuizModule joins them.
             IQuizReporter reporter = new EasiNoteQuizReporter(localReporter);
             string report = null, qrCode = null;
@@ -118,7 +118,7 @@ namespace EasiQuiz.Tests
         [Fact]
         public async Task AReporterThatIsNotReadyIsSkippedAndTheLaterOnesStillGetTheReports()
         {
-            var localReporter = new LoaclQuizReporter(_folder);
+            var localReporter = new LocalQuizReporter(_folder);
             // The collector's reporter is not ready while no class is chosen.
             IQuizReporter reporter = new EasiNoteQuizReporter(new EasiCareQuizReporter(), localReporter);
             string report = null;
@@ -140,7 +140,7 @@ namespace EasiQuiz.Tests
         {
             // A file stands where the report's folder should be.
             File.WriteAllText(_folder, "");
-            var localReporter = new LoaclQuizReporter(_folder);
+            var localReporter = new LocalQuizReporter(_folder);
             string report = null, qrCode = null;
             localReporter.OnGenerateReport += path => report = path;
             localReporter.OnGenerateQrCode += uri => qrCode = uri;

@@ -71,12 +71,12 @@ namespace EasiQuiz.Tests
     public class ClassReportWindowTests : IDisposable
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "ClassReportWindowTests" + Guid.NewGuid().ToString("N"));
-        private readonly LoaclQuizReporter _reporter;
+        private readonly LocalQuizReporter _reporter;
 
         public ClassReportWindowTests()
         {
             Directory.CreateDirectory(_folder);
-            _reporter = new LoaclQuizReporter(_folder);
+            _reporter = new LocalQuizReporter(_folder);
             Container.Current = new MefContainerAdapter(new CompositionContainer());
             Container.Current.Set<ILocalQuizReporter>(_reporter);
         }

@@ -18,20 +18,20 @@ namespace Sytazo.EasiQuiz.UI
     /// Keeps this session's rounds, assessments and sign-ins as they are reported, and writes them
     /// as the class report: a local HTML file and a QR code image of its address.
     /// </summary>
-    public class LoaclQuizReporter : ILocalQuizReporter
+    public class LocalQuizReporter : ILocalQuizReporter
     {
         private readonly object _sync = new object();
         private readonly List<QuizReportItem> _reportItems = new List<QuizReportItem>();
         private readonly string _reportFolder;
 
-        public LoaclQuizReporter() : this(EQ.Path.TempFolder)
+        public LocalQuizReporter() : this(EQ.Path.TempFolder)
         {
         }
 
         /// <summary>
         /// The report and its QR code image are written into reportFolder.
         /// </summary>
-        internal LoaclQuizReporter(string reportFolder)
+        internal LocalQuizReporter(string reportFolder)
         {
             _reportFolder = reportFolder;
         }
