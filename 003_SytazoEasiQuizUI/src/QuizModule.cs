@@ -128,7 +128,7 @@ namespace Sytazo.EasiQuiz.UI
             // to 3). The tick where times is 4, about 15 s after start, sends error code 1 and
             // stops.
             var times = 0;
-            _timer.Tick += ((se, eventArgs) =>
+            _timer.Tick += ((sender, eventArgs) =>
             {
                 // The timer also stops quietly as soon as the service reports ready. Each timer
                 // stops itself, not the one a later insertion started.
@@ -136,10 +136,10 @@ namespace Sytazo.EasiQuiz.UI
                 {
                     if (times > 3)
                     {
-                        CommandContainer.Send(new QuizErrorMessage { Code = 1 });
+                        CommandContainer.Send(new QuizErrorMessage { Code = CommandContainer.QuizInitError });
                         Log.Error("[HSQuiz Init]Have Try three Times,But Still Error!");
                     }
-                    ((DispatcherTimer)se).Stop();
+                    ((DispatcherTimer)sender).Stop();
                     return;
                 }
                 Container.Current.Get<IQuizServiceManager>().HsQuizService.Init();
@@ -161,12 +161,12 @@ namespace Sytazo.EasiQuiz.UI
                 if (SystemParameters.MenuDropAlignment)
 
                 {
-                    FieldInfo d = typeof(SystemParameters).GetField("_menuDropAlignment",
+                    FieldInfo field = typeof(SystemParameters).GetField("_menuDropAlignment",
                     System.Reflection.BindingFlags.NonPublic |
                     System.Reflection.BindingFlags.Static);
 
 
-                    d.SetValue(null, false);
+                    field.SetValue(null, false);
 
                 }
 
@@ -196,7 +196,7 @@ namespace Sytazo.EasiQuiz.UI
                     continue;
                 }
                 Log.Info("[QuizModule] Parse get pid : " + pid + " vid : " + vid);
-                if (CreateQuizProvider(pid, vid))
+                if (IsQuizDevice(pid, vid))
                 {
                     return true;
                 }
@@ -222,9 +222,9 @@ namespace Sytazo.EasiQuiz.UI
             vid = "";
             return false;
         }
-        private static bool CreateQuizProvider(string pid, string vid)
+        private static bool IsQuizDevice(string pid, string vid)
         {
-            // True only for this exact pair; nothing is created.
+            // True only for this exact pair.
             if (string.Equals(pid, "E010", StringComparison.OrdinalIgnoreCase) &&
                 string.Equals(vid, "5857", StringComparison.OrdinalIgnoreCase))
             {
