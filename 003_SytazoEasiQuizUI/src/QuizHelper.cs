@@ -66,10 +66,9 @@ namespace Sytazo.EasiQuiz.UI
             {
                 try
                 {
-                    var handler = QuizStateManager.ImageUrl;
                     // ImageUrl is appended directly after the loopback host and colon, so it must
                     // begin with a port number.
-                    var url = "http://127.0.0.1:" + handler;
+                    var url = "http://127.0.0.1:" + QuizStateManager.ImageUrl;
                     newBitmapImage.UriSource = new Uri(url);
                 }
                 catch (Exception ex)
