@@ -608,18 +608,16 @@ namespace Sytazo.EasiQuiz.UI.Manager
 
                 //设置HsQuizService接收答案事件
                 easiQuizProvider.HsQuizService.OnReceivedAnswer(
-                    (Sytazo.Quiz.ReceivedQuizAnswerEventArgs args) =>
+                    args =>
                     {
                         // Ids and answers that are not integers are ignored; the answer is the
                         // group number the student picks.
-                        var succeed1 = int.TryParse(args.Client.Id, out int id);
-                        var succeed2 = int.TryParse(args.Answer, out int num);
-                        if (succeed1 && succeed2)
+                        if (int.TryParse(args.Client.Id, out int id) && int.TryParse(args.Answer, out int groupNo))
                         {
                             CommandContainer.Send(new StudentJoinGroupMessage
                             {
                                 Id = id,
-                                GroupNo = num,
+                                GroupNo = groupNo,
                             });
                         }
                     }
