@@ -100,9 +100,9 @@ namespace Sytazo.EasiQuiz.UI.Manager
             {
                 // Both services are started before the results are combined, so one failing does
                 // not stop the other from starting.
-                var easiClassService = EasiClassQuizService.StartMode(mode, questionNum);
-                var hsQuizService = HsQuizService.StartMode(mode, questionNum);
-                return easiClassService && hsQuizService;
+                var easiClassStarted = EasiClassQuizService.StartMode(mode, questionNum);
+                var hsQuizStarted = HsQuizService.StartMode(mode, questionNum);
+                return easiClassStarted && hsQuizStarted;
             }
 
             if (CurrentMode == Mode.EasiClass)
@@ -125,9 +125,9 @@ namespace Sytazo.EasiQuiz.UI.Manager
             {
                 // Both are stopped before combining, so a failed EasiClass stop still stops the HS
                 // service.
-                var easiClassService = EasiClassQuizService.StopMode(mode);
-                var hsQuizService = HsQuizService.StopMode(mode);
-                return easiClassService && hsQuizService;
+                var easiClassStopped = EasiClassQuizService.StopMode(mode);
+                var hsQuizStopped = HsQuizService.StopMode(mode);
+                return easiClassStopped && hsQuizStopped;
             }
 
             if (CurrentMode == Mode.EasiClass)
