@@ -30,12 +30,12 @@ namespace Sytazo.EasiQuiz.UI
         {
             // The picture is not uploaded here, so the image URL is always sent empty.
             request.ImgUrl = "";
-            var response = await PostAsync<PostStudentAnswerResponse>(request);
+            await PostAsync<PostStudentAnswerResponse>(request);
         }
 
         public async Task SendQuickAnswer(PostQuickAnswer request)
         {
-            var response = await PostAsync<PostQuickAnswerResponse>(request);
+            await PostAsync<PostQuickAnswerResponse>(request);
         }
     }
 }
