@@ -59,11 +59,11 @@ namespace Sytazo.EasiQuiz.UI
         /// <summary>
         /// Sends the event without an IsReady check, unlike the answer report.
         /// </summary>
-        public async Task ReportQuickAnswer(string studentuid)
+        public async Task ReportQuickAnswer(string studentUid)
         {
             var request = new PostQuickAnswer
             {
-                StudentUid = studentuid
+                StudentUid = studentUid
             };
             await _service.SendQuickAnswer(request);
         }
