@@ -113,8 +113,8 @@ namespace EasiQuiz.Protocol.Messages
     }
 
     /// <summary>
-    /// The phone submits a choice answer. Nothing in the app reads its fields; these are the
-    /// plainest the meaning needs: the question's index and the answer.
+    /// The phone submits a choice answer: the question's index and the answer. Nothing in the app
+    /// reads its fields.
     /// </summary>
     public class MobileSetAnswer : QuizMessage
     {
@@ -168,8 +168,7 @@ namespace EasiQuiz.Protocol.Messages
     }
 
     /// <summary>
-    /// Students signed in. Nothing in the app reads its fields; this is the plainest the meaning
-    /// needs: the signed-in students.
+    /// The students who signed in.
     /// </summary>
     public class ReceiveSignInStudents : QuizMessage
     {
@@ -177,8 +176,7 @@ namespace EasiQuiz.Protocol.Messages
     }
 
     /// <summary>
-    /// The picture of the test data. Nothing in the app reads its fields; this is the plainest
-    /// the meaning needs: the picture's URL ("port/path").
+    /// The picture of the test data: its URL ("port/path").
     /// </summary>
     public class ReceiveTestDatasImage : QuizMessage
     {
