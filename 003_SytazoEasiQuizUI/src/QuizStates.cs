@@ -17,13 +17,13 @@ namespace Sytazo.EasiQuiz.UI
         public static QuizStatusCode IsQuizReady()
         {
            
-            var report = Composition.Container.Current.Get<IQuizReporter>();
+            var reporter = Composition.Container.Current.Get<IQuizReporter>();
 
-            if (!report.IsReady)
+            if (!reporter.IsReady)
             {
                 IO.Log.Info("Quiz Class not Selected!");
-                var client= Composition.Container.Current.Get<IQuizProvider>() as VirtualQuizProvider;
-                client?.ToGetClassClientInfo();
+                var provider= Composition.Container.Current.Get<IQuizProvider>() as VirtualQuizProvider;
+                provider?.ToGetClassClientInfo();
                 return QuizStatusCode.NoSelectedClass;
             }
             return QuizStatusCode.Ok;

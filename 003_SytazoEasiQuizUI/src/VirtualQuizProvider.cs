@@ -26,7 +26,7 @@ namespace Sytazo.EasiQuiz.UI
         /// Maps the question type names sent in event reports to their Chinese labels; any name not
         /// listed here is reported as an empty string.
         /// </summary>
-        private readonly Dictionary<string, string> _dictionary =  new Dictionary<string, string>()
+        private readonly Dictionary<string, string> _topicTypes =  new Dictionary<string, string>()
         {
             { "Single", "单选题" },
             { "Multiple", "多选题" },
@@ -239,9 +239,9 @@ namespace Sytazo.EasiQuiz.UI
             {
                 return string.Empty;
             }
-            if (_dictionary.ContainsKey(english))
+            if (_topicTypes.ContainsKey(english))
             {
-                return _dictionary[english];
+                return _topicTypes[english];
             }
 
             return string.Empty;
@@ -299,10 +299,10 @@ namespace Sytazo.EasiQuiz.UI
         private void ReceivedClassInfo(ReceiveClassInfoMessage e)
         {
             _students = e.Students;
-            var client = _students.Select(student => new QuizClient() {Id = student.Id, UserName = student.Name})
+            var clients = _students.Select(student => new QuizClient() {Id = student.Id, UserName = student.Name})
                 .ToList();
 
-            NewClients = client;
+            NewClients = clients;
             Clients = NewClients;
         }
         /// <summary>
@@ -358,11 +358,10 @@ namespace Sytazo.EasiQuiz.UI
         /// Answers from an id not in the current roster are dropped, so answers arriving before the
         /// class info are lost.
         /// </summary>
-        private void ReceivedAnswer(ReceiveStudentAnswersMessage e)
+        private void ReceivedAnswer(ReceiveStudentAnswersMessage message)
         {
             if (!(Composition.Container.Current.Get<IQuizProvider>() is VirtualQuizProvider provider)) return;
 
-            var message = e;
             var name = GetStudentName(message.Id);
             if (name == null)
                 return;
@@ -377,15 +376,11 @@ namespace Sytazo.EasiQuiz.UI
             // raised as a quiz answer with its index as a string.
             if (message.Mode == 3)//抢答
             {
-                var quick = new ReveivedQuickEventArgs(client, 0.1);
-                OnReveivedQuickEvent(quick);
+                OnReveivedQuickEvent(new ReveivedQuickEventArgs(client, 0.1));
             }
             else
             {
-                var answer = message.Answer;
-                var index = message.Index;
-                var revice = new ReceivedQuizAnswerEventArgs(client, answer, index.ToString());
-                OnReceivedQuizAnswerEvent(revice);
+                OnReceivedQuizAnswerEvent(new ReceivedQuizAnswerEventArgs(client, message.Answer, message.Index.ToString()));
                 
             }
         }
