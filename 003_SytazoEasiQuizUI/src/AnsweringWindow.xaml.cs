@@ -52,7 +52,7 @@ namespace Sytazo.EasiQuiz.UI
             this.Loaded += (s, e)=>
             {
                 _currentQuizType = Manager.QuizStateManager.QuestionType;
-                QuizServiceManager.StartMode(_currentQuizType, ChoiseController.QuestionsNumber);
+                QuizServiceManager.StartMode(_currentQuizType, ChoiceController.QuestionsNumber);
                 QuizServiceManager.OnReceivedAnswer(ReceivedAnswer);
                 if (Manager.QuizStateManager.SendImage)
                 {
@@ -65,7 +65,7 @@ namespace Sytazo.EasiQuiz.UI
                 QuizServiceManager.StopMode(_currentQuizType);
                 QuizServiceManager.OnReceivedAnswer(null);
             };
-            _viewModel = new AnsweringViewModel(ChoiseController.QuestionsNumber);
+            _viewModel = new AnsweringViewModel(ChoiceController.QuestionsNumber);
             DataContext = _viewModel;
         }
 
@@ -76,7 +76,7 @@ namespace Sytazo.EasiQuiz.UI
         }
         private void AnsweringControl_OnAnsweringStoped(object sender, EventArgs e)
         {
-            ChoiseController.CompleteAnswer();
+            ChoiceController.CompleteAnswer();
             var answeredCount = _viewModel.CompletedNumber;
             var totalCount = _viewModel.TotalNumber;
             var string_answeredCount_totalCount = string.Format("{0}/{1}", answeredCount, totalCount);

@@ -27,7 +27,7 @@ namespace Sytazo.EasiQuiz.UI
             Container.Current.Get<EventAggregator.EventAggregator>().Subscribe(UIMessage.QuizReported, (s, args) =>
             {
                 ReportButton.IsEnabled = true;
-                ChoiseController.IsAnswered = true;
+                ChoiceController.IsAnswered = true;
             });
             Container.Current.Get<EventAggregator.EventAggregator>().Subscribe(UIMessage.CloseQuizPopup, (s, args) =>
             {
@@ -37,7 +37,7 @@ namespace Sytazo.EasiQuiz.UI
 
         private void SingleChoiseButton_OnClick(object sender, RoutedEventArgs e)
         {
-            ChoiseController.EnterSingle();
+            ChoiceController.EnterSingle();
         }
 
         private void QuickButton_OnClick(object sender, RoutedEventArgs e)
@@ -89,13 +89,13 @@ namespace Sytazo.EasiQuiz.UI
         private void MultiChoiseButton_OnClick(object sender, RoutedEventArgs e)
         {
             CloseNotMovedOwnerPopup();
-            ChoiseController.EnterMulti();
+            ChoiceController.EnterMulti();
         }
 
         private void JudgeButton_OnClick(object sender, RoutedEventArgs e)
         {
             CloseNotMovedOwnerPopup();
-            ChoiseController.EnterJudge();
+            ChoiceController.EnterJudge();
         }
 
         private void PopQuizButton_OnClick(object sender, RoutedEventArgs e)

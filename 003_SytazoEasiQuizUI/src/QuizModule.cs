@@ -43,7 +43,7 @@ namespace Sytazo.EasiQuiz.UI
             Container.Current.Set(new UserInfo());
             Container.Current.Set(new CommandManager());
             // 课堂报告: a reported round, sign-in or assessment marks the session answered.
-            Container.Current.Get<Sytazo.EventAggregator.EventAggregator>().Subscribe(UIMessage.QuizReported, (s, e) => ChoiseController.IsAnswered = true);
+            Container.Current.Get<Sytazo.EventAggregator.EventAggregator>().Subscribe(UIMessage.QuizReported, (s, e) => ChoiceController.IsAnswered = true);
             UsbKeyer.OnUniversalConnectStateChanged += UsbKeyerOnOnUniversalConnectStateChanged;
             SetAlignment();
         }

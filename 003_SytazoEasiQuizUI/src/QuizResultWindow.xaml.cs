@@ -25,7 +25,7 @@ namespace Sytazo.EasiQuiz.UI
         /// </summary>
         private void QuizResultWindow_OnClosed(object sender, EventArgs e)
         {
-            ChoiseController.ReportAnswer();
+            ChoiceController.ReportAnswer();
         }
     }
 }

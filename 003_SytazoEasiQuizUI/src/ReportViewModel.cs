@@ -127,7 +127,7 @@ namespace Sytazo.EasiQuiz.UI
             _localQuizReporter.OnGenerateReport += OnGenerateReport;
             _localQuizReporter.OnGenerateQrCode += OnGenerateQrCode;
             // This is captured once at construction and is not refreshed later.
-            _isAnswered = ChoiseController.IsAnswered;
+            _isAnswered = ChoiceController.IsAnswered;
         }
 
         public void Dispose()

@@ -100,7 +100,7 @@ namespace Sytazo.EasiQuiz.UI
         /// </summary>
         private void ResultDetailWindow_OnClosed(object sender, EventArgs e)
         {
-            ChoiseController.SetResultDetailWindowStatus();
+            ChoiceController.SetResultDetailWindowStatus();
         }
 
         private void Single_OnClick(object sender, RoutedEventArgs e)

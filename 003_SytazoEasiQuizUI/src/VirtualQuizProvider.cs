@@ -317,13 +317,13 @@ namespace Sytazo.EasiQuiz.UI
             switch (e.Mode)
             {
                 case 0://学生选择了单选  
-                    Invoke(ChoiseController.EnterSingle);
+                    Invoke(ChoiceController.EnterSingle);
                     break;
                 case 1://学生选择了多选    
-                    Invoke(ChoiseController.EnterMulti);
+                    Invoke(ChoiceController.EnterMulti);
                     break;
                 case 2://学生选择了判断
-                    Invoke(ChoiseController.EnterJudge);
+                    Invoke(ChoiceController.EnterJudge);
                     break;
                 case 3://学生选择抢答
                     Invoke(QuickController.Enter);

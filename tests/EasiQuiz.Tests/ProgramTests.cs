@@ -323,7 +323,7 @@ namespace EasiQuiz.Tests
                 {
                     InteractionType = QuizType.Single,
                     UserAnswerMapping = { ["2"] = "B" },
-                    PicturePathList = ChoiseController.QuestionPictures()
+                    PicturePathList = ChoiceController.QuestionPictures()
                 });
 
                 var answer = Assert.Single(collector.Answers);
@@ -339,7 +339,7 @@ namespace EasiQuiz.Tests
             Start(false);
             SendRoster();
             Manager.SetupClient(QuizStateManager.NewClients);
-            ChoiseController.IsAnswered = false;
+            ChoiceController.IsAnswered = false;
             string report = null;
             Container.Current.Get<ILocalQuizReporter>().OnGenerateReport += path => report = path;
 

@@ -289,7 +289,7 @@ namespace Sytazo.EasiQuiz.UI.Manager
                 case 0:
                 case 1:
                 case 2:
-                    Invoke(ChoiseController.CompleteAnswer);
+                    Invoke(ChoiceController.CompleteAnswer);
                     break;
 
                 //一键抢答，关闭窗口
@@ -382,7 +382,7 @@ namespace Sytazo.EasiQuiz.UI.Manager
                         // The short waits give the closed windows time to go before the new round
                         // opens.
                         await Task.Delay(300);
-                        ChoiseController.ShowAnsweringWindow(message.Num, message.Time, (QuizType)message.Mode);
+                        ChoiceController.ShowAnsweringWindow(message.Num, message.Time, (QuizType)message.Mode);
                         break;
 
                     //一键抢答
@@ -479,17 +479,17 @@ namespace Sytazo.EasiQuiz.UI.Manager
             {
                 //单选题
                 case 0:
-                    Invoke(ChoiseController.EnterSingle);
+                    Invoke(ChoiceController.EnterSingle);
                     break;
 
                 //多选题
                 case 1:
-                    Invoke(ChoiseController.EnterMulti);
+                    Invoke(ChoiceController.EnterMulti);
                     break;
 
                 //判断题
                 case 2:
-                    Invoke(ChoiseController.EnterJudge);
+                    Invoke(ChoiceController.EnterJudge);
                     break;
 
                 //一键抢答
@@ -513,7 +513,7 @@ namespace Sytazo.EasiQuiz.UI.Manager
 
                 // Mode 6 and unknown modes open nothing, though the type is still recorded.
                 case 8:
-                    Invoke(ChoiseController.EnterTestData);
+                    Invoke(ChoiceController.EnterTestData);
                     break;
             }
 

@@ -17,7 +17,7 @@ namespace Sytazo.EasiQuiz.UI
     /// Leads a choice round: the question-count window, the answering window, the results and the
     /// report.
     /// </summary>
-    public static class ChoiseController
+    public static class ChoiceController
     {
         /// <summary>
         /// The round's results and report items, one per question, until the round is reported.
