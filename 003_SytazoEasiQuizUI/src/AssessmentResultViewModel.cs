@@ -43,7 +43,7 @@ namespace Sytazo.EasiQuiz.UI
 
             DataPointWidth = _optionDataPointWidthMapping[options.Count - 1];
 
-            var items = options.Select(option => option)
+            var items = options
                 .Select(optionStr => new { optionStr, label = optionStr + Lang.Get("Lang.Quizs.Score") })
                 .Select(c => new
                 {

@@ -117,7 +117,7 @@ namespace Sytazo.EasiQuiz.UI
         }
         public void ExplainButton_OnClick(object sender, RoutedEventArgs e)
         {
-            (EQ.Collection as IEventReporter).ReportEvent("Display_Pares_Responser_Evaluate_Explain");
+            EQ.Collection.ReportEvent("Display_Pares_Responser_Evaluate_Explain");
             TakeSnap();
             var scoringFilePath = ViewModel.GetScoringFilePath();
             if(!string.IsNullOrEmpty(scoringFilePath))

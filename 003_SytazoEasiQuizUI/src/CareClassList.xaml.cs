@@ -39,7 +39,7 @@ namespace Sytazo.EasiQuiz.UI
         /// </summary>
         private void CareClassButton_OnClick(object sender, RoutedEventArgs e)
         {
-            ((IEventReporter)Collection).ReportEvent("Display_Pares_Responser_ClassList_OnlineClass");
+            Collection.ReportEvent("Display_Pares_Responser_ClassList_OnlineClass");
             // Passes the clicked item button rather than this, so handlers can read the chosen
             // class from its DataContext, which the item template binds as the button's content.
             ShowStudentList?.Invoke(sender, EventArgs.Empty);
@@ -50,7 +50,7 @@ namespace Sytazo.EasiQuiz.UI
         /// </summary>
         private void ButtonSelectLocalClass_Click(object sender, RoutedEventArgs e)
         {
-            ((IEventReporter)Collection).ReportEvent("Display_Pares_Responser_ClassList_Change");
+            Collection.ReportEvent("Display_Pares_Responser_ClassList_Change");
             ShowLocalClass?.Invoke(this, EventArgs.Empty);
         }
 

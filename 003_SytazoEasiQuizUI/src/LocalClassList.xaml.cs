@@ -74,9 +74,7 @@ namespace Sytazo.EasiQuiz.UI
 
         private void LocalClassButton_OnClick(object sender, RoutedEventArgs e)
         {
-            var eq = EQ.Collection;
-
-            eq.ReportEvent("Display_Pares_Responser_ClassList_OfflineClass");
+            EQ.Collection.ReportEvent("Display_Pares_Responser_ClassList_OfflineClass");
 
             // The clicked button is passed on as sender, not this control, so handlers can tell
             // which class was picked.

@@ -127,7 +127,7 @@ namespace Sytazo.EasiQuiz.UI
             else
             {
                 // 不选时间默认为0
-                QuestionSelected?.Invoke(count, $"0");
+                QuestionSelected?.Invoke(count, "0");
             }
 
             // Closing raises QuestionsNumberWindow_OnClosing, so a close event is reported after

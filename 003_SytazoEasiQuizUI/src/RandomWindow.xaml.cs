@@ -197,7 +197,7 @@ namespace Sytazo.EasiQuiz.UI
 
             if (this.ChoiceUserControl.IsChecked)
             {
-                CommandContainer.Send<SendImageUrl>(new SendImageUrl
+                CommandContainer.Send(new SendImageUrl
                 {
                     ImageUrl = QuizStateManager.ImageUrl
                 });
@@ -395,7 +395,7 @@ namespace Sytazo.EasiQuiz.UI
                 {
                     CommandContainer.Send(new SendSelectedStudentsMessage
                     {
-                        Mode=(byte)QuizType.Random,
+                        Mode=(int)QuizType.Random,
                         Students = selectedStudents,
                     });
 

@@ -42,9 +42,6 @@ namespace Sytazo.EasiQuiz.UI
             {
                 QuizServiceManager.OnReceivedSignIn(null);
             };
-            this.Closed += (s, e) =>
-            {
-            };
             _signInViewModel = new SignInViewModel(
                 QuizServiceManager.Clients.ToDictionary(c => c.Id, c => c.UserName));
             DataContext = _signInViewModel;

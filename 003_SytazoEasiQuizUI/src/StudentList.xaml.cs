@@ -56,7 +56,6 @@ namespace Sytazo.EasiQuiz.UI
                 // The reporter is given the class and roster before the quiz service receives the
                 // client list.
                 Container.Current.Get<IEasiCareQuizReporter>().SetCurrentClass(_currentClassDataItem, _currentStudentDataItemList);
-                var currentClass = Container.Current.Get<IEasiCareQuizReporter>().CurrentClass;
 
                 // 下发班级名册后将班级名册传输给QuizServiceManager
                 var quizClientList = this.ConveterStudentDataItemsToQuizClients(_currentStudentDataItemList);
