@@ -154,7 +154,7 @@ namespace Sytazo.EasiQuiz.UI {
                     // throwing, since it is double arithmetic.
                     item.AnsweredNumberRate = question.Value.Count * 1.0 / QuizServiceManager.Clients.Count * 100;
                     var users = QuizServiceManager.Clients
-                        .Where(client => !IsExit(question.Value, client.Id))
+                        .Where(client => !HasAnswered(question.Value, client.Id))
                         .Select(client => client.Id).ToList();
                     item.NotCompleteMemberString = QuizHelper.GenerateAggregateText(users);
                 }
@@ -163,13 +163,13 @@ namespace Sytazo.EasiQuiz.UI {
             // A client counts as completed only when every question list holds an answer from it,
             // e.g. 3 questions answered by one client out of 3 counts that client once.
             CompletedNumber = QuizServiceManager.Clients.Count(client => NumberUserAnswerMapping.Keys.Count == _questionsNumber &&
-                                                                         NumberUserAnswerMapping.Values.All(keyValuePair => IsExit(keyValuePair, client.Id)));
+                                                                         NumberUserAnswerMapping.Values.All(userAnswers => HasAnswered(userAnswers, client.Id)));
         }
 
         /// <summary>
         /// Linear scan; true when any answer in the list belongs to userId.
         /// </summary>
-        private bool IsExit(List<UserAnswer> userAnswers, string userId)
+        private bool HasAnswered(List<UserAnswer> userAnswers, string userId)
         {
             foreach (var userAnswer in userAnswers)
             {

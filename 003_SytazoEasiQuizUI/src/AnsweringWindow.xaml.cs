@@ -79,7 +79,7 @@ namespace Sytazo.EasiQuiz.UI
             ChoiceController.CompleteAnswer();
             var answeredCount = _viewModel.CompletedNumber;
             var totalCount = _viewModel.TotalNumber;
-            var string_answeredCount_totalCount = string.Format("{0}/{1}", answeredCount, totalCount);
+            var paperFinishNum = string.Format("{0}/{1}", answeredCount, totalCount);
             int paperTime = 0;
             if (AnsweringControl.OriginAnswerTime == 0)
             {
@@ -95,7 +95,7 @@ namespace Sytazo.EasiQuiz.UI
                 PeoProperties = new EventProperties()
                 {
                     TopicType = _currentQuizType.ToString(),
-                    PaperFinishNum = string_answeredCount_totalCount,
+                    PaperFinishNum = paperFinishNum,
                     PaperTime = paperTime,
                 }
             });

@@ -270,8 +270,8 @@ namespace Sytazo.EasiQuiz.UI
             // keeps a copy, so the bitmap and its file are released at once.
             using (var bitmap = new Bitmap(filePath))
             {
-                var dobj = new System.Windows.Forms.DataObject(System.Windows.DataFormats.Bitmap, bitmap);
-                ClipboardHelper.SetDataObject(dobj, 3);
+                var dataObject = new System.Windows.Forms.DataObject(System.Windows.DataFormats.Bitmap, bitmap);
+                ClipboardHelper.SetDataObject(dataObject, 3);
             }
         }
 

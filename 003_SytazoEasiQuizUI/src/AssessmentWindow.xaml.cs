@@ -19,7 +19,7 @@ namespace Sytazo.EasiQuiz.UI
     {
         private const string ImageSuffix = ".jpg";
         private static bool _isAssessmentGuideShow;
-        private DateTime _startAssementTime;
+        private DateTime _startAssessmentTime;
 
         private AssessmentViewModel ViewModel { get; set; }
         private readonly DispatcherTimer _dispatcherTimer = new DispatcherTimer();
@@ -32,7 +32,7 @@ namespace Sytazo.EasiQuiz.UI
             Loaded += (s, e) =>
             {
                 ViewModel.Start();
-                _startAssementTime = DateTime.Now;
+                _startAssessmentTime = DateTime.Now;
             };
             KeyDown += AssessmentWindow_KeyDown;
             DataContext = ViewModel;
@@ -166,7 +166,7 @@ namespace Sytazo.EasiQuiz.UI
         {
             try
             {
-                ReportAssementStudySituatuon();
+                ReportAssessmentStudySituation();
             }
             catch (Exception)
             {
@@ -176,12 +176,12 @@ namespace Sytazo.EasiQuiz.UI
             AssessController.SetCloseState();
             ViewModel.SendReport();
         }
-        private void ReportAssementStudySituatuon()
+        private void ReportAssessmentStudySituation()
         {
             var studentIds = ViewModel.UserAnswerMapping.Select(user => user.Key).ToList();
             if (studentIds.Count > 0)
             {
-                var usedTime = (int)(DateTime.Now - _startAssementTime).TotalSeconds;
+                var usedTime = (int)(DateTime.Now - _startAssessmentTime).TotalSeconds;
                 StudyReportServer.Report(new ReportStudyConditionMessage()
                 {
                     Key = "quiz_evaluate_close",

@@ -80,12 +80,12 @@ namespace Sytazo.EasiQuiz.UI
         }
 
         /// <summary>
-        /// Opens the answering window for num questions. time is the limit in minutes as the
+        /// Opens the answering window for count questions. time is the limit in minutes as the
         /// question-count window and the phone give it ("0.5", "1" to "10"); "0" or none counts up.
         /// </summary>
-        public static void ShowAnsweringWindow(int num, string time, QuizType type)
+        public static void ShowAnsweringWindow(int count, string time, QuizType type)
         {
-            QuestionsNumber = num > 0 ? num : 1;
+            QuestionsNumber = count > 0 ? count : 1;
             QuizStateManager.QuestionType = type;
             lock (TestDataImages)
             {

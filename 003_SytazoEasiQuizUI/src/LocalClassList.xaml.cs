@@ -66,8 +66,8 @@ namespace Sytazo.EasiQuiz.UI
 
             // Each class takes brush resource BackgroundBrush{i+1}, so the second class uses
             // "BackgroundBrush2"; FindResource throws when the list outgrows the defined brushes.
-            var localClassList = localClassNames.Select((t, i) =>
-                new LocalClassItem(t, (LinearGradientBrush)FindResource($"BackgroundBrush{ i + 1 }"))).ToList();
+            var localClassList = localClassNames.Select((className, i) =>
+                new LocalClassItem(className, (LinearGradientBrush)FindResource($"BackgroundBrush{ i + 1 }"))).ToList();
 
             QuizLocalClassList.ItemsSource = localClassList;
         }

@@ -16,8 +16,8 @@ namespace Sytazo.EasiQuiz.UI
         /// Sizes come from the primary screen, so on other monitors the window still takes the
         /// primary screen's size.
         /// </summary>
-        private readonly double _dWidth = SystemParameters.PrimaryScreenWidth;
-        private readonly double _dHeight = SystemParameters.PrimaryScreenHeight;
+        private readonly double _screenWidth = SystemParameters.PrimaryScreenWidth;
+        private readonly double _screenHeight = SystemParameters.PrimaryScreenHeight;
 
         public QrWindow(string qrFilePath)
         {
@@ -26,8 +26,8 @@ namespace Sytazo.EasiQuiz.UI
 
             Top = 0;
             Left = 0;
-            Width = _dWidth;
-            Height = _dHeight;
+            Width = _screenWidth;
+            Height = _screenHeight;
 
             CloseButton.Click += (s, e) =>
             {
@@ -44,8 +44,8 @@ namespace Sytazo.EasiQuiz.UI
 
             Top = 0;
             Left = 0;
-            Width = _dWidth;
-            Height = _dHeight;
+            Width = _screenWidth;
+            Height = _screenHeight;
 
             CloseButton.Click += (s, e) =>
             {
@@ -93,7 +93,7 @@ namespace Sytazo.EasiQuiz.UI
             double imgWidth = QrBorder.Width * scaleX;
             double imgHeight = QrBorder.Height * scaleX;
 
-            if (imgHeight <= 300 || imgHeight > _dHeight)
+            if (imgHeight <= 300 || imgHeight > _screenHeight)
             {
                 return;
             }

@@ -175,16 +175,16 @@ namespace Sytazo.EasiQuiz.UI
 
                     foreach (var option in options)
                     {
-                        var isFinded = false;
+                        var isFound = false;
                         foreach (var answer in answers)
                         {
                             if (option == answer)
                             {
-                                isFinded = true;
+                                isFound = true;
                             }
                         }
 
-                        if (!isFinded)
+                        if (!isFound)
                         {
                             return false;
                         }

@@ -269,21 +269,21 @@ namespace Sytazo.EasiQuiz.UI
         /// </summary>
         private Storyboard GetCardFlyStoryboard(string geometry, TimeSpan duration, UIElement target)
         {
-            var animation01 = new DoubleAnimationUsingPath
+            var xAnimation = new DoubleAnimationUsingPath
             {
                 PathGeometry = Geometry.Parse(geometry).GetFlattenedPathGeometry(),
                 Source = PathAnimationSource.X,
                 Duration = duration
             };
 
-            var animation02 = new DoubleAnimationUsingPath
+            var yAnimation = new DoubleAnimationUsingPath
             {
                 PathGeometry = Geometry.Parse(geometry).GetFlattenedPathGeometry(),
                 Source = PathAnimationSource.Y,
                 Duration = duration
             };
 
-            var animation04 = new DoubleAnimationUsingPath
+            var angleAnimation = new DoubleAnimationUsingPath
             {
                 PathGeometry = Geometry.Parse(geometry).GetFlattenedPathGeometry(),
                 Source = PathAnimationSource.Angle,
@@ -299,19 +299,19 @@ namespace Sytazo.EasiQuiz.UI
             opacityAnimation.Duration = duration;
 
             var animation = new Storyboard();
-            animation.Children.Add(animation01);
-            animation.Children.Add(animation02);
-            animation.Children.Add(animation04);
+            animation.Children.Add(xAnimation);
+            animation.Children.Add(yAnimation);
+            animation.Children.Add(angleAnimation);
             animation.Children.Add(opacityAnimation);
 
-            Storyboard.SetTarget(animation01, target);
-            Storyboard.SetTarget(animation02, target);
-            Storyboard.SetTarget(animation04, target);
+            Storyboard.SetTarget(xAnimation, target);
+            Storyboard.SetTarget(yAnimation, target);
+            Storyboard.SetTarget(angleAnimation, target);
             Storyboard.SetTarget(opacityAnimation, target);
 
-            Storyboard.SetTargetProperty(animation01, new PropertyPath("(UIElement.RenderTransform).(TransformGroup.Children)[3].(TranslateTransform.X)"));
-            Storyboard.SetTargetProperty(animation02, new PropertyPath("(UIElement.RenderTransform).(TransformGroup.Children)[3].(TranslateTransform.Y)"));
-            Storyboard.SetTargetProperty(animation04, new PropertyPath("(UIElement.RenderTransform).(TransformGroup.Children)[2].(RotateTransform.Angle)"));
+            Storyboard.SetTargetProperty(xAnimation, new PropertyPath("(UIElement.RenderTransform).(TransformGroup.Children)[3].(TranslateTransform.X)"));
+            Storyboard.SetTargetProperty(yAnimation, new PropertyPath("(UIElement.RenderTransform).(TransformGroup.Children)[3].(TranslateTransform.Y)"));
+            Storyboard.SetTargetProperty(angleAnimation, new PropertyPath("(UIElement.RenderTransform).(TransformGroup.Children)[2].(RotateTransform.Angle)"));
             Storyboard.SetTargetProperty(opacityAnimation, new PropertyPath("(UIElement.Opacity)"));
 
             return animation;

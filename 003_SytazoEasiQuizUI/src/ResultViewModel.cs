@@ -220,9 +220,9 @@ namespace Sytazo.EasiQuiz.UI
         {
             if (users.Count > 0)
             {
-                var _userString = QuizHelper.GenerateAggregateText(users);
-                _userString = Lang.Get("Lang.Quizs.UserCount") + "\n" + _userString;
-                return _userString;
+                var userString = QuizHelper.GenerateAggregateText(users);
+                userString = Lang.Get("Lang.Quizs.UserCount") + "\n" + userString;
+                return userString;
             }
             else
             {

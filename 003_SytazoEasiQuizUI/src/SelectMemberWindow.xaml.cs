@@ -51,11 +51,11 @@ namespace Sytazo.EasiQuiz.UI
                 {
                     if ("" + user.Id == "" + s)
                     {
-                        var userTmp = new UserStateViewModel
+                        var userState = new UserStateViewModel
                         {
                             Name = user.UserName
                         };
-                        Selected?.Invoke(userTmp);
+                        Selected?.Invoke(userState);
                         break;
                     }
                 }

@@ -35,7 +35,7 @@ namespace Sytazo.EasiQuiz.UI
             // arrive while the window is in the visual tree.
             this.Loaded += (s, e) =>
             {
-                QuizServiceManager.OnReceivedSignIn(ReveivedSignIn);
+                QuizServiceManager.OnReceivedSignIn(ReceivedSignIn);
                 QuizServiceManager.StartMode(QuizType.SignIn);
             };
             this.Unloaded += (s, e) =>
@@ -55,7 +55,7 @@ namespace Sytazo.EasiQuiz.UI
         /// Marks the client as signed in, and records it in the report once, only when it has a
         /// user name.
         /// </summary>
-        private void ReveivedSignIn(ReveivedSignInEventArgs e)
+        private void ReceivedSignIn(ReveivedSignInEventArgs e)
         {
             _signInViewModel.Sign(e.Client.Id);
             var userName = e.Client.UserName;

@@ -58,7 +58,7 @@ namespace Sytazo.EasiQuiz.UI
                 Container.Current.Get<IEasiCareQuizReporter>().SetCurrentClass(_currentClassDataItem, _currentStudentDataItemList);
 
                 // 下发班级名册后将班级名册传输给QuizServiceManager
-                var quizClientList = this.ConveterStudentDataItemsToQuizClients(_currentStudentDataItemList);
+                var quizClientList = this.ConvertStudentDataItemsToQuizClients(_currentStudentDataItemList);
                 Container.Current.Get<IQuizServiceManager>().SetupClient(quizClientList);
 
                 #endregion
@@ -93,7 +93,7 @@ namespace Sytazo.EasiQuiz.UI
         /// </summary>
         /// <param name="studentDataItemList"></param>
         /// <returns></returns>
-        private IList<QuizClient> ConveterStudentDataItemsToQuizClients(IList<StudentDataItem> studentDataItemList)
+        private IList<QuizClient> ConvertStudentDataItemsToQuizClients(IList<StudentDataItem> studentDataItemList)
         {
             IList<QuizClient> result = new List<QuizClient>();
             // A null list yields an empty client list.

@@ -35,10 +35,10 @@ namespace Sytazo.EasiQuiz.UI
         /// </summary>
         public static void UpdateState(this ICollection<UserStateViewModel> items, string number, int state)
         {
-            var droplet = items.FirstOrDefault(i => i.Number == number);
-            if (null != droplet)
+            var item = items.FirstOrDefault(i => i.Number == number);
+            if (null != item)
             {
-                droplet.State = state;
+                item.State = state;
             }
         }
 
