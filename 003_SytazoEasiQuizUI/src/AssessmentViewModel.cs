@@ -291,10 +291,10 @@ namespace Sytazo.EasiQuiz.UI
             {
                 // Letters map by position, "A" to 1 up to "J" to 10; characters below "A" fall
                 // back to digits, e.g. "7" gives 7.
-                var value = answer[0] - 65 + 1;
+                var value = answer[0] - 'A' + 1;
                 if (value <= 0)
                 {
-                    var digit = answer[0] - 48;
+                    var digit = answer[0] - '0';
                     if (digit >= 0 && digit <= 9)
                     {
                         return digit;

@@ -51,7 +51,7 @@ namespace Sytazo.EasiQuiz.UI
             // Everyone starts unsigned with state 0, keyed by the roster's key as Number.
             Items = new ReadOnlyObservableCollection<UserStateViewModel>(new ObservableCollection<UserStateViewModel>(
                 from user in users
-                select new UserStateViewModel { Number = user.Key, Name = user.Value, State = 0 }));
+                select new UserStateViewModel { Number = user.Key, Name = user.Value, State = (int)State.NotSigned }));
             TotalNumber = users.Count;
             SignedNumber = 0;
             // Changing class is only offered when more than one client is connected. Otherwise the
