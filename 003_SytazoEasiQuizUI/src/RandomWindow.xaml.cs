@@ -324,17 +324,17 @@ namespace Sytazo.EasiQuiz.UI
             var clients = _quizServiceManager.Clients.ToList();
 
             //_haveSelectedClients是静态的，连接信息更新为当前的连接信息
-            var list = new List<QuizClient>();
+            var connectedPicks = new List<QuizClient>();
             // Drops earlier picks that are no longer connected, so the list only holds current
             // clients.
             foreach (var quizClient in _haveSelectedClients)
             {
                 if (clients.Contains(quizClient))
                 {
-                    list.Add(quizClient);
+                    connectedPicks.Add(quizClient);
                 }
             }
-            _haveSelectedClients = list;
+            _haveSelectedClients = connectedPicks;
             
             //排除掉已经抽到的同学
             var notSelectedClients = clients.Where(client => { return _haveSelectedClients.Contains(client) == false; }).ToList();
