@@ -66,17 +66,15 @@ namespace Sytazo.EasiQuiz.UI
 
             // Each class takes brush resource BackgroundBrush{i+1}, so the second class uses
             // "BackgroundBrush2"; FindResource throws when the list outgrows the defined brushes.
-            var localClassList = localClassNames.Select((t, i) =>
-                new LocalClassItem(t, (LinearGradientBrush)FindResource($"BackgroundBrush{ i + 1 }"))).ToList();
+            var localClassList = localClassNames.Select((className, i) =>
+                new LocalClassItem(className, (LinearGradientBrush)FindResource($"BackgroundBrush{ i + 1 }"))).ToList();
 
             QuizLocalClassList.ItemsSource = localClassList;
         }
 
         private void LocalClassButton_OnClick(object sender, RoutedEventArgs e)
         {
-            var eq = EQ.Collection;
-
-            eq.ReportEvent("Display_Pares_Responser_ClassList_OfflineClass");
+            EQ.Collection.ReportEvent("Display_Pares_Responser_ClassList_OfflineClass");
 
             // The clicked button is passed on as sender, not this control, so handlers can tell
             // which class was picked.
