@@ -7,7 +7,6 @@ using Sytazo.EasiNote.Utils;
 using Sytazo.EasiQuiz.Business;
 using Sytazo.EasiQuiz.UI.Manager;
 using Sytazo.Quiz;
-using Sytazo.EasiQuiz.UI.Properties;
 using System.Drawing;
 using Sytazo.Windows.Localization;
 using Sytazo.EasiNote.Utils.Drawing;

@@ -8,7 +8,6 @@ using Sytazo.Composition;
 using Container = Sytazo.Composition.Container;
 using Sytazo.EasiNote.Utils;
 using Sytazo.Quiz;
-using Sytazo.EasiQuiz.Api.Quiz;
 using EasiQuiz.Protocol.Messages;
 using Sytazo.EasiQuiz.UI.EventReport_;
 using SelectionChangedEventArgs = System.Windows.Controls.SelectionChangedEventArgs;

@@ -10,7 +10,6 @@ using System.Windows.Threading;
 using Sytazo.Composition;
 using Sytazo.EasiQuiz.UI.Quiz;
 using Sytazo.Quiz;
-using Sytazo.EasiQuiz.Api.Quiz;
 using Sytazo.Windows.Localization;
 using EasiQuiz.Protocol.Messages;
 using Sytazo.EasiQuiz.UI.EventReport_;

@@ -6,8 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media.Effects;
-using Sytazo.EasiQuiz.ClassMgr;
-using Sytazo.EasiQuiz.UI.CustomClass;
 using Sytazo.Quiz;
 using Sytazo.Composition;
 using Sytazo.EasiQuiz.Business;

@@ -1,8 +1,0 @@
-// Namespaces the class lists import; nothing in them is used.
-namespace Sytazo.EasiQuiz.ClassMgr
-{
-}
-
-namespace Sytazo.EasiQuiz.UI.CustomClass
-{
-}
