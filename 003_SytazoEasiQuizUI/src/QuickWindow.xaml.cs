@@ -200,7 +200,7 @@ namespace Sytazo.EasiQuiz.UI
         ///     接收到客户端抢答消息
         /// </summary>
         /// <param name="e">接收到抢答的参数</param>
-        private void ReceiveQuick(ReveivedQuickEventArgs e)
+        private void ReceiveQuick(ReceivedQuickEventArgs e)
         {
             //仅仅抢到第一个
             if (_isQuicked) return;

@@ -55,7 +55,7 @@ namespace Sytazo.EasiQuiz.UI
         /// Marks the client as signed in, and records it in the report once, only when it has a
         /// user name.
         /// </summary>
-        private void ReceivedSignIn(ReveivedSignInEventArgs e)
+        private void ReceivedSignIn(ReceivedSignInEventArgs e)
         {
             _signInViewModel.Sign(e.Client.Id);
             var userName = e.Client.UserName;

@@ -125,18 +125,18 @@ namespace Sytazo.EasiQuiz.UI
         public event Action<bool> OnBaseConnection;
         public event Action<string> OnLog;
         public event Action OnBusinessFailed;
-        public event EventHandler<ReveivedSignInEventArgs> OnReceivedSignIn;
+        public event EventHandler<ReceivedSignInEventArgs> OnReceivedSignIn;
         public event EventHandler<ReceivedQuizAnswerEventArgs> OnReceivedQuizAnswer;
-        public event EventHandler<ReveivedQuickEventArgs> OnReveivedQuick;
+        public event EventHandler<ReceivedQuickEventArgs> OnReceivedQuick;
 
         private void OnReceivedQuizAnswerEvent(ReceivedQuizAnswerEventArgs e)
         {
             OnReceivedQuizAnswer?.Invoke(this, e);
         }
 
-        private void OnReveivedQuickEvent(ReveivedQuickEventArgs e)
+        private void OnReceivedQuickEvent(ReceivedQuickEventArgs e)
         {
-            OnReveivedQuick?.Invoke(this, e);
+            OnReceivedQuick?.Invoke(this, e);
         }
 
         #endregion
@@ -376,7 +376,7 @@ namespace Sytazo.EasiQuiz.UI
             // raised as a quiz answer with its index as a string.
             if (message.Mode == 3)//抢答
             {
-                OnReveivedQuickEvent(new ReveivedQuickEventArgs(client, 0.1));
+                OnReceivedQuickEvent(new ReceivedQuickEventArgs(client, 0.1));
             }
             else
             {

@@ -119,12 +119,12 @@ namespace Sytazo.Quiz
         /// 设置签到接收事件回调
         /// </summary>
         /// <param name="action"></param>
-        void OnReceivedSignIn(Action<ReveivedSignInEventArgs> action);
+        void OnReceivedSignIn(Action<ReceivedSignInEventArgs> action);
         /// <summary>
         /// 设置抢答接收事件回调
         /// </summary>
         /// <param name="action"></param>
-        void OnReceivedQuick(Action<ReveivedQuickEventArgs> action);
+        void OnReceivedQuick(Action<ReceivedQuickEventArgs> action);
         /// <summary>
         /// 设置答题接收事件回调
         /// </summary>

@@ -21,7 +21,7 @@ namespace Sytazo.Quiz
         }
     }
 
-    public class ReveivedQuickEventArgs : EventArgs
+    public class ReceivedQuickEventArgs : EventArgs
     {
         public QuizClient Client { get; }
         /// <summary>
@@ -29,18 +29,18 @@ namespace Sytazo.Quiz
         /// </summary>
         public double Milliseconds { get; }
 
-        public ReveivedQuickEventArgs(QuizClient client, double milliseconds)
+        public ReceivedQuickEventArgs(QuizClient client, double milliseconds)
         {
             Client = client;
             Milliseconds = milliseconds;
         }
     }
 
-    public class ReveivedSignInEventArgs : EventArgs
+    public class ReceivedSignInEventArgs : EventArgs
     {
         public QuizClient Client { get; }
 
-        public ReveivedSignInEventArgs(QuizClient client)
+        public ReceivedSignInEventArgs(QuizClient client)
         {
             Client = client;
         }

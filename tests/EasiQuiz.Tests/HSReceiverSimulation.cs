@@ -61,8 +61,8 @@ namespace EasiQuiz.Tests
         protected readonly HSQuizProvider _provider = new HSQuizProvider();
         protected readonly List<bool> _connections = new List<bool>();
         protected readonly List<ReceivedQuizAnswerEventArgs> _answers = new List<ReceivedQuizAnswerEventArgs>();
-        protected readonly List<ReveivedSignInEventArgs> _signIns = new List<ReveivedSignInEventArgs>();
-        protected readonly List<ReveivedQuickEventArgs> _quicks = new List<ReveivedQuickEventArgs>();
+        protected readonly List<ReceivedSignInEventArgs> _signIns = new List<ReceivedSignInEventArgs>();
+        protected readonly List<ReceivedQuickEventArgs> _quicks = new List<ReceivedQuickEventArgs>();
 
         protected HSReceiverTest()
         {

@@ -18,9 +18,9 @@ namespace EasiQuiz.Tests
         private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(5);
 
         private readonly SunVoteQuizProvider _provider = new SunVoteQuizProvider();
-        private readonly List<ReveivedSignInEventArgs> _signIns = new List<ReveivedSignInEventArgs>();
+        private readonly List<ReceivedSignInEventArgs> _signIns = new List<ReceivedSignInEventArgs>();
         private readonly List<ReceivedQuizAnswerEventArgs> _answers = new List<ReceivedQuizAnswerEventArgs>();
-        private readonly List<ReveivedQuickEventArgs> _quicks = new List<ReveivedQuickEventArgs>();
+        private readonly List<ReceivedQuickEventArgs> _quicks = new List<ReceivedQuickEventArgs>();
 
         public SunVoteTests()
         {

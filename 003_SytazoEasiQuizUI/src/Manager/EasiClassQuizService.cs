@@ -17,8 +17,8 @@ namespace Sytazo.EasiQuiz.UI.Manager
         private DateTime _startTime;
 
         private Action<string> _onLog;
-        private Action<ReveivedSignInEventArgs> _onReceivedSignIn;
-        private Action<ReveivedQuickEventArgs> _onReceivedQuick;
+        private Action<ReceivedSignInEventArgs> _onReceivedSignIn;
+        private Action<ReceivedQuickEventArgs> _onReceivedQuick;
         private Action<ReceivedQuizAnswerEventArgs> _onReceivedAnswer;
         private Action<ReceiveTestDatasImage> _onReceivedTestDataImage;
 
@@ -98,12 +98,12 @@ namespace Sytazo.EasiQuiz.UI.Manager
         {
         }
 
-        public void OnReceivedSignIn(Action<ReveivedSignInEventArgs> action)
+        public void OnReceivedSignIn(Action<ReceivedSignInEventArgs> action)
         {
             _onReceivedSignIn = action;
         }
 
-        public void OnReceivedQuick(Action<ReveivedQuickEventArgs> action)
+        public void OnReceivedQuick(Action<ReceivedQuickEventArgs> action)
         {
             _onReceivedQuick = action;
         }
@@ -150,7 +150,7 @@ namespace Sytazo.EasiQuiz.UI.Manager
 
             if (message.Mode == (int)QuizType.Quick)
             {
-                _onReceivedQuick?.Invoke(new ReveivedQuickEventArgs(client, (DateTime.Now - _startTime).TotalMilliseconds));
+                _onReceivedQuick?.Invoke(new ReceivedQuickEventArgs(client, (DateTime.Now - _startTime).TotalMilliseconds));
                 return;
             }
 
@@ -169,7 +169,7 @@ namespace Sytazo.EasiQuiz.UI.Manager
                 var client = FindClient(student.Id);
                 if (client != null)
                 {
-                    _onReceivedSignIn?.Invoke(new ReveivedSignInEventArgs(client));
+                    _onReceivedSignIn?.Invoke(new ReceivedSignInEventArgs(client));
                 }
             }
         }

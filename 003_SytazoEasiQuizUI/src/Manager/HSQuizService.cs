@@ -122,12 +122,12 @@ namespace Sytazo.EasiQuiz.UI.Manager
             _provider.OnBusinessFailed(action);
         }
 
-        public void OnReceivedSignIn(Action<ReveivedSignInEventArgs> action)
+        public void OnReceivedSignIn(Action<ReceivedSignInEventArgs> action)
         {
             _provider.OnReceivedSignIn(action);
         }
 
-        public void OnReceivedQuick(Action<ReveivedQuickEventArgs> action)
+        public void OnReceivedQuick(Action<ReceivedQuickEventArgs> action)
         {
             _provider.OnReceivedQuick(action);
         }

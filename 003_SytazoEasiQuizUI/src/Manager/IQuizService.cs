@@ -35,9 +35,9 @@ namespace Sytazo.EasiQuiz.UI.Manager
 
         void OnBusinessFailed(Action action);
 
-        void OnReceivedSignIn(Action<ReveivedSignInEventArgs> action);
+        void OnReceivedSignIn(Action<ReceivedSignInEventArgs> action);
 
-        void OnReceivedQuick(Action<ReveivedQuickEventArgs> action);
+        void OnReceivedQuick(Action<ReceivedQuickEventArgs> action);
 
         void OnReceivedAnswer(Action<ReceivedQuizAnswerEventArgs> action);
 

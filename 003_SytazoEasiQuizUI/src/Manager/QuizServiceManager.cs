@@ -187,13 +187,13 @@ namespace Sytazo.EasiQuiz.UI.Manager
             EasiClassQuizService.OnBusinessFailed(action);
         }
 
-        public void OnReceivedSignIn(System.Action<ReveivedSignInEventArgs> action)
+        public void OnReceivedSignIn(System.Action<ReceivedSignInEventArgs> action)
         {
             HsQuizService.OnReceivedSignIn(action);
             EasiClassQuizService.OnReceivedSignIn(action);
         }
 
-        public void OnReceivedQuick(System.Action<ReveivedQuickEventArgs> action)
+        public void OnReceivedQuick(System.Action<ReceivedQuickEventArgs> action)
         {
             HsQuizService.OnReceivedQuick(action);
             EasiClassQuizService.OnReceivedQuick(action);

@@ -15,8 +15,8 @@ namespace Sytazo.Quiz.HS
         private Action<string> _onLog;
         private Action<bool> _onBusinessConnection;
         private Action _onBusinessFailed;
-        private Action<ReveivedSignInEventArgs> _onReceivedSignIn;
-        private Action<ReveivedQuickEventArgs> _onReceivedQuick;
+        private Action<ReceivedSignInEventArgs> _onReceivedSignIn;
+        private Action<ReceivedQuickEventArgs> _onReceivedQuick;
         private Action<ReceivedQuizAnswerEventArgs> _onReceivedQuizAnswer;
         private AnswersCollection.CallbackDelegate _callbackDelegate;
         private ActiveQuiz _activeQuiz;
@@ -342,12 +342,12 @@ namespace Sytazo.Quiz.HS
             _onBusinessFailed = action;
         }
 
-        public void OnReceivedSignIn(Action<ReveivedSignInEventArgs> action)
+        public void OnReceivedSignIn(Action<ReceivedSignInEventArgs> action)
         {
             _onReceivedSignIn = action;
         }
 
-        public void OnReceivedQuick(Action<ReveivedQuickEventArgs> action)
+        public void OnReceivedQuick(Action<ReceivedQuickEventArgs> action)
         {
             _onReceivedQuick = action;
         }
@@ -494,7 +494,7 @@ namespace Sytazo.Quiz.HS
 
         private void SignInAnswerhandle(AnswerModel answerModel)
         {
-            _onReceivedSignIn?.Invoke(new ReveivedSignInEventArgs(GetClientById(answerModel.StudentID)));
+            _onReceivedSignIn?.Invoke(new ReceivedSignInEventArgs(GetClientById(answerModel.StudentID)));
         }
 
         private void QuizAnswerhandle(AnswerModel answerModel)
@@ -523,7 +523,7 @@ namespace Sytazo.Quiz.HS
         private void QuickAnswerhandle(AnswerModel answerModel)
         {
             // Always reports a zero response time; the device data carries none used here.
-            _onReceivedQuick?.Invoke(new ReveivedQuickEventArgs(GetClientById(answerModel.StudentID), 0d));
+            _onReceivedQuick?.Invoke(new ReceivedQuickEventArgs(GetClientById(answerModel.StudentID), 0d));
         }
 
         private void QuizPaperTestAnswerhandle(AnswerModel answerModel)

@@ -11,8 +11,8 @@ namespace Sytazo.Quiz.SunVote
         private Action<string> _onLog;
         private Action<bool> _onBusinessConnection;
         private Action _onBusinessFailed;
-        private Action<ReveivedSignInEventArgs> _onReceivedSignIn;
-        private Action<ReveivedQuickEventArgs> _onReceivedQuick;
+        private Action<ReceivedSignInEventArgs> _onReceivedSignIn;
+        private Action<ReceivedQuickEventArgs> _onReceivedQuick;
         private Action<ReceivedQuizAnswerEventArgs> _onReceivedQuizAnswer;
 
         private readonly BaseConnectionClass _connection;
@@ -140,12 +140,12 @@ namespace Sytazo.Quiz.SunVote
             _onBusinessFailed = action;
         }
 
-        public void OnReceivedSignIn(Action<ReveivedSignInEventArgs> action)
+        public void OnReceivedSignIn(Action<ReceivedSignInEventArgs> action)
         {
             _onReceivedSignIn = action;
         }
 
-        public void OnReceivedQuick(Action<ReveivedQuickEventArgs> action)
+        public void OnReceivedQuick(Action<ReceivedQuickEventArgs> action)
         {
             _onReceivedQuick = action;
         }
@@ -192,7 +192,7 @@ namespace Sytazo.Quiz.SunVote
                 return;
             }
 
-            _onReceivedSignIn?.Invoke(new ReveivedSignInEventArgs(GetClientById(clientId)));
+            _onReceivedSignIn?.Invoke(new ReceivedSignInEventArgs(GetClientById(clientId)));
         }
 
         private void RaiseReceivedQuizAnswer(int clientId, string answerString, QuizType answerType)
@@ -212,7 +212,7 @@ namespace Sytazo.Quiz.SunVote
                 return;
             }
 
-            _onReceivedQuick?.Invoke(new ReveivedQuickEventArgs(GetClientById(clientId), milliseconds));
+            _onReceivedQuick?.Invoke(new ReceivedQuickEventArgs(GetClientById(clientId), milliseconds));
         }
 
         private bool ExistClient(int clientId)
