@@ -17,8 +17,6 @@ namespace Sytazo.EasiQuiz.UI.Manager
     /// </summary>
     public class CommandManager
     {
-        private static IQuizServiceManager EasiQuizProvider => Container.Current.Get<IQuizServiceManager>();
-
         private static IQuizServiceManager QuizServiceManager => Container.Current.Get<IQuizServiceManager>();
 
         /// <summary>
@@ -128,8 +126,8 @@ namespace Sytazo.EasiQuiz.UI.Manager
 
             // The latest roster and groups are pushed to the services before starting, because
             // board updates are only stored until a round begins.
-            EasiQuizProvider.SetupClient(QuizStateManager.NewClients);
-            EasiQuizProvider.SetupClassGroups(QuizStateManager.NewClassGroupsInfo);
+            QuizServiceManager.SetupClient(QuizStateManager.NewClients);
+            QuizServiceManager.SetupClassGroups(QuizStateManager.NewClassGroupsInfo);
 
             //设置模式
             QuizStateManager.QuestionType = (QuizType)message.QuestionType;
@@ -194,8 +192,8 @@ namespace Sytazo.EasiQuiz.UI.Manager
                 return;
             }
 
-            EasiQuizProvider.SetupClient(QuizStateManager.NewClients);
-            EasiQuizProvider.SetupClassGroups(QuizStateManager.NewClassGroupsInfo);
+            QuizServiceManager.SetupClient(QuizStateManager.NewClients);
+            QuizServiceManager.SetupClassGroups(QuizStateManager.NewClassGroupsInfo);
 
             //设置模式
             QuizStateManager.QuestionType = QuizType.TestPaper;
@@ -329,8 +327,8 @@ namespace Sytazo.EasiQuiz.UI.Manager
                 // and the click.
                 if (QuizWindowManager.CurrentWindow is RandomWindow randomWindow)
                 {
-                    EasiQuizProvider.SetupClient(QuizStateManager.NewClients);
-                    EasiQuizProvider.SetupClassGroups(QuizStateManager.NewClassGroupsInfo);
+                    QuizServiceManager.SetupClient(QuizStateManager.NewClients);
+                    QuizServiceManager.SetupClassGroups(QuizStateManager.NewClassGroupsInfo);
                     randomWindow.StartRandomButton_OnClick(null, null);
                 }
             });
@@ -360,8 +358,8 @@ namespace Sytazo.EasiQuiz.UI.Manager
                     return;
                 }
 
-                EasiQuizProvider.SetupClient(QuizStateManager.NewClients);
-                EasiQuizProvider.SetupClassGroups(QuizStateManager.NewClassGroupsInfo);
+                QuizServiceManager.SetupClient(QuizStateManager.NewClients);
+                QuizServiceManager.SetupClassGroups(QuizStateManager.NewClassGroupsInfo);
 
                 //记录显示图片
                 if (!string.IsNullOrEmpty(message.Url))
@@ -465,8 +463,8 @@ namespace Sytazo.EasiQuiz.UI.Manager
             // Closing is queued on the UI thread, so it runs before the Enter calls queued below.
             Invoke(QuizWindowManager.Close);
 
-            EasiQuizProvider.SetupClient(QuizStateManager.NewClients);
-            EasiQuizProvider.SetupClassGroups(QuizStateManager.NewClassGroupsInfo);
+            QuizServiceManager.SetupClient(QuizStateManager.NewClients);
+            QuizServiceManager.SetupClassGroups(QuizStateManager.NewClassGroupsInfo);
 
             if (!string.IsNullOrEmpty(e.LocalUrl))
             {
@@ -603,8 +601,8 @@ namespace Sytazo.EasiQuiz.UI.Manager
             if (easiQuizProvider.CurrentMode == Mode.HsQuiz)
             {
                 //更新班级人员集合
-                EasiQuizProvider.SetupClient(QuizStateManager.NewClients);
-                EasiQuizProvider.SetupClassGroups(QuizStateManager.NewClassGroupsInfo);
+                QuizServiceManager.SetupClient(QuizStateManager.NewClients);
+                QuizServiceManager.SetupClassGroups(QuizStateManager.NewClassGroupsInfo);
 
                 //设置HsQuizService接收答案事件
                 easiQuizProvider.HsQuizService.OnReceivedAnswer(
